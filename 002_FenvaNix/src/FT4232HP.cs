@@ -1,0 +1,272 @@
+using System;
+using System.Xml;
+using System.Windows.Forms;
+using System.Xml.Serialization;
+using FTD2XX_NET;
+
+namespace FenvaNix
+{
+    /// <summary>
+    /// The is the FT4232HP device base sub class.
+    /// </summary>
+    [System.Xml.Serialization.XmlRootAttribute("FT_EEPROM")]
+    public class FT4232HP : FT4232H
+    {
+        /// <summary>
+        /// FT4232HP device description
+        /// </summary>
+        [XmlIgnore]
+        public const string DEVICE_TYPE = "FT4232HP";
+        
+        /// <summary>
+        /// Offset passed to NewFTDevice for reading the EEPROM size.
+        /// </summary>
+        private const byte EEPROM_SIZE_LOCATION = 12;
+        /// <summary>
+        /// PID string used by Copy when the source device has a VID_PID of zero.
+        /// </summary>
+        private const String DEFAULT_PID = "6043";
+        /// <summary>
+        /// Written into word 3 on every DataEEPROM call, before the checksum is computed.
+        /// </summary>
+        private const UInt16 DEVICE_BCD = (int)0x3100;  // Default device BCD
+
+        /// <summary>
+        /// FT4232HP device specific paramters
+        /// </summary>
+        protected FT4232H.FT_Hardware_Specific hardware_specific = new FT4232H.FT_Hardware_Specific();
+		/// <summary>
+		/// Power Delivery component created from virutal Power Delivery class.
+		/// </summary>
+        protected FT_Power_Delivery_1chan power_delivery = new FT_Power_Delivery_1chan(true);
+
+
+        #region Constructors
+        /// <summary>
+        /// Creates an instance of the FT4232HP class.
+        /// </summary>
+        public FT4232HP()
+        {
+            Chip_Details.Type = DEVICE_TYPE;
+            // Defaults to 256 words, so power-delivery data is read and written, since both paths
+            // check for a size above 128.
+            EEPROMSize = 256;
+            DeviceConstructor();
+            XML_Parse = ParseFT4232HP;
+        }
+        
+        /// <summary>
+        /// Creates an instance of the FT4232HP class using the specified FT_DEVICE value.
+        /// </summary>
+        /// <param name="devType">The FT_DEVICE value</param>        
+        public FT4232HP(FTDevice ft)
+        {
+            Chip_Details.Type = DEVICE_TYPE;
+            if (ft != null)
+            {
+                Copy(ft);
+            }
+            EEPROMSize = 256;
+            // The checksum slot is fixed at 127 even with 256 words, which matches the i = 127
+            // used in DataEEPROM.
+            ChecksumLocation = 127;
+            DeviceConstructor();
+            XML_Parse = ParseFT4232HP;
+        }
+        #endregion
+
+        /// <summary>
+        /// Creates an instance of the FT4232HP class using the specified D2XXForNET External Instance and Location id value.
+        /// </summary>
+        /// <param name="calvolor">Connected D2XXForNET External Instance</param>
+        /// <param name="locID">Locationa id value.</param>
+        public FT4232HP(CALVOLOR d2xx, UInt32 locID)
+        {
+            Chip_Details.Type = DEVICE_TYPE;
+            // The size comes from the device read, so power-delivery handling depends on the
+            // actual EEPROM size.
+            NewFTDevice(d2xx, locID, EEPROM_SIZE_LOCATION);
+            DeviceConstructor();
+            XML_Parse = ParseFT4232HP;
+        }
+
+        private void DeviceConstructor()
+        {
+            // Called again after Copy and in each constructor, which resets the power-delivery
+            // state each time.
+            power_delivery.DeviceConstructor();
+        }
+
+        #region Properties      
+        /// <summary>
+        /// Read/Write
+        /// </summary>
+        /// <returns></returns>
+        public FT_Power_Delivery_1chan Power_Delivery
+        {
+            get { return power_delivery; }
+            // Settable so XML serialization can replace the whole power-delivery object.
+            set { power_delivery = value; }
+        }
+        
+
+        /// <summary>
+        /// Read-Only
+        /// </summary>
+        [XmlIgnore]
+        public override UInt16 stringDescriptorLength
+        {
+            get { return 46; }
+        }
+
+        /// <summary>
+        /// Read-Only
+        /// </summary>
+        [XmlIgnore]
+        public override bool isMulti
+        {
+            get { return true; }  // MultiChannel for FT4232H is true
+        }
+        #endregion
+		/// <summary>
+        /// Method to copy the Device specific device.
+        /// </summary>
+        /// <param name="ft"></param>
+        void Copy(FTDevice ft)
+        {
+            CopyDevice(ft);
+            DeviceConstructor();
+            // A copied device with a zero VID_PID gets this variant's default PID.
+            if (USB_Device_Descriptor.VID_PID == 0x00)
+                USB_Device_Descriptor.idProduct = DEFAULT_PID;
+        }
+
+        /// <summary>
+        /// Method that returns the Default PID.
+        /// </summary>
+        /// <returns></returns>
+        public override string DefaultPID()
+        {
+            return DEFAULT_PID;
+        }
+
+        void DefaultFT4232HP()
+        {
+            // Only the power-delivery defaults are applied here, and no base defaults are set.
+            power_delivery.Default();     
+        }
+        /// <summary>
+        /// Method used to ApplyTemplate. 
+        /// </summary>
+        /// <param name="obj"></param>
+        /// <returns></returns>
+        public override bool ApplyTemplate(object obj)
+        {
+            // The base result is discarded. Because && short-circuits, power-delivery settings are
+            // applied only if applyTemplate returns true.
+            base.ApplyTemplate(obj);
+            FT4232HP t = obj as FT4232HP;
+			//Leave instance method to parent class FT4232H holding all functionality then
+			//add new components to this method to allow FT4232HP to load its configuration.
+            return applyTemplate(t) &&
+                   power_delivery.ApplyTemplate(t.Power_Delivery);
+        }
+		/// <summary>
+        /// Method to store the device specific data in the display window using the control strings.
+        /// </summary>
+        /// <param name="form"></param>
+        public override void LoadDevice(FTDIreprogrammer form)
+        {
+            try
+            {
+                base.LoadDevice(form);
+                // The form must have f_FT4232HP built already. Any failure here is shown to the
+                // user and swallowed.
+                power_delivery.LoadCommon(form.f_FT4232HP.pd2);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
+        }
+        
+        void ParseFT4232HP(XmlNode xmlNode, ref TreeNode tn, FTDIreprogrammer f)
+        {
+            ParseFT4232H(xmlNode, ref tn, f);
+            // Power-delivery XML goes into pd2 after the FT4232H fields are parsed.
+            power_delivery.ParseXML(xmlNode, ref tn, f.f_FT4232HP.pd2);
+        }
+		/// <summary>
+        /// Method to get the Parse the EEPROM device specific data.
+        /// </summary>
+        /// <param name="dataRead"></param>
+        /// <returns></returns>
+        public override bool ParseEEPROM(UInt16[] dataRead)
+        {
+            // A blank EEPROM is checked before any parse, so the base parse is skipped and only
+            // power-delivery defaults are set.
+            if (EEPROMBlank)
+            {
+                DefaultFT4232HP();
+				return true;
+            }
+
+            base.ParseEEPROM(dataRead);
+            // Power-delivery words exist only above 128 words, so a smaller EEPROM leaves those
+            // settings untouched.
+            if (EEPROMSize > 128)
+                power_delivery.ParseEEPROM(dataRead);
+            return true;
+        }
+        /// <summary>
+        /// Method to get the data stored in the EEPROM.
+        /// </summary>
+        /// <param name="check"></param>
+        /// <returns></returns>
+        public override UInt16[] DataEEPROM(bool check)
+        {
+            UInt16 i, hash, data16;
+            UInt32 j;
+            UInt16[] dataWrite = base.DataEEPROM(check);
+
+            // This must come before the checksum so the stored sum covers the forced BCD.
+            dataWrite[3] = DEVICE_BCD;
+
+            // Power-delivery data is written before the checksum, but the checksum covers only
+            // words 0..126, so those words are included only if they fall in that range.
+            if (EEPROMSize > 128)
+                power_delivery.DataEEPROM(dataWrite);
+
+            if (EEPROMSize > 64)
+                i = 127;
+            else
+                i = 63;
+
+            // Now the checksum
+            hash = 0xAAAA;
+            data16 = 0;
+            for (j = 0; j < i; j++)
+            {
+                // Each word is XORed into the hash, and the result is rotated left by one bit
+                // within 16 bits. For example, 0x8001 becomes 0x0003.
+                data16 = (UInt16)(dataWrite[j] ^ hash);
+                hash = (UInt16)(data16 << 1 | data16 >> 15);
+            }
+            dataWrite[i] = hash;
+            return dataWrite;
+        }
+        /// <summary>
+        /// Method to Program the Device.
+        /// </summary>
+        /// <param name="d2xx"></param>
+        /// <returns></returns>
+        public override byte ProgramDevice(CALVOLOR d2xx)
+        {
+            UInt16[] dataWrite = DataEEPROM(true);
+            // Returns 0 on success and 5 on any programming failure.
+            bool pass = ProgramEEPROM(d2xx, dataWrite, EEPROMSize);
+            if (pass) return 0;
+            return 5;
+        }
+    }
+}
