@@ -1,4 +1,3 @@
-using FT_Device;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;

@@ -1,7 +1,6 @@
 using System.Xml.Serialization;
 using System.Windows.Forms;
 using FTD2XX_NET;
-using FT_Common_Form;
 
 namespace FenvaNix
 {

@@ -38,6 +38,12 @@ namespace FenvaNix
         public const byte WRONGFIRMWARE = 13;
         public const byte PROGMODEFAILED = 14;
 
+        // device ProgramDevice results: 0 is success; 1 and 3 keep their own messages in programDevice
+        public const byte PROGRAM_SUCCESS = 0;
+        public const byte EE_PROG_FAILED = 5;
+        public enum Status { OK = 0, FAILED = 5, FATAL }
+        public enum PROGRAM_STATUS { PASS = 0, FAIL = 5, ERROR_USB1, ERROR_EEPROM_SIZE }
+
         // these are the constants the strings are derived from
         public const int string_limit = 44;
 
