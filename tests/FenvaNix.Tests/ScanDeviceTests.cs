@@ -1,0 +1,136 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace FenvaNix.Tests
+{
+    /// <summary>
+    /// Scan, program, erase, rescan and cycle, each started through the main window's own handler
+    /// on stand-in chips.
+    /// </summary>
+    public class ScanDeviceTests
+    {
+        internal static void Click(FTDIreprogrammer form, string handler)
+        {
+            typeof(FTDIreprogrammer).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(form, new object[] { null, EventArgs.Empty });
+            Application.DoEvents();
+        }
+
+        /// <summary>
+        /// Opens the main window on the given chips and presses Scan and Parse. Message boxes go to
+        /// the console, as in console mode, so none can block.
+        /// </summary>
+        internal static FTDIreprogrammer ScanWith(params string[] lines)
+        {
+            TestSupport.UseDevices(lines);
+            FTDIreprogrammer form = TestSupport.ShowMainWindow();
+            SafeMessageBox.setConsoleApplication(true);
+            Click(form, "scanButton_Click");
+            return form;
+        }
+
+        /// <summary>
+        /// Reads the chips again with a fresh scan, as a later session would see them.
+        /// </summary>
+        internal static List<FTDevice> Rescan()
+        {
+            List<FTDevice> list = new List<FTDevice>();
+            string message = "";
+            new ScanDevice().ScanForDevices(ref list, null, ref message);
+            return list;
+        }
+
+        private static void Select(FTDIreprogrammer form, int index)
+        {
+            form.tv_DeviceTree.SelectedNode = form.tv_DeviceTree.Nodes[index];
+            Application.DoEvents();
+        }
+
+        [Fact]
+        public void ScanListsEveryChipUnderItsTypeWithItsWords()
+        {
+            using (FTDIreprogrammer form = ScanWith("FT232R | 1001 | SR1 | Chip R | 128", "FT2232H | 2001 | SH1 | Chip H | 128"))
+            {
+                Assert.Equal(new[] { "FT232R", "FT2232H" }, form.deviceList.Select(d => d.Chip_Details.Type));
+                Assert.Equal(2, form.tv_DeviceTree.Nodes.Count);
+                Assert.All(form.deviceList, d => Assert.True(d.DeviceData.Length >= d.EEPROMSize && d.EEPROMSize > 0));
+                Assert.Contains("0008: ", form.rtb_Device_Output.Text);
+            }
+        }
+
+        [Fact]
+        public void TemplateOpenBeforeTheScanKeepsItsPlace()
+        {
+            TestSupport.UseDevices("FT232R | 1002 | SR2 | Chip R | 128");
+            using (FTDIreprogrammer form = TestSupport.ShowMainWindow())
+            {
+                SafeMessageBox.setConsoleApplication(true);
+                Click(form, "newTemplate_Click");
+                FTDevice template = form.deviceList[0];
+                Click(form, "scanButton_Click");
+
+                Assert.Same(template, form.deviceList[0]);
+                Assert.Equal("FT232R", form.deviceList[1].Chip_Details.Type);
+                Assert.Equal(2, form.tv_DeviceTree.Nodes.Count);
+            }
+        }
+
+        [Fact]
+        public void ProgramDeviceWritesTheSettings()
+        {
+            using (FTDIreprogrammer form = ScanWith("FT232R | 1003 | SR3 | Chip R | 128"))
+            {
+                Select(form, 0);
+                form.deviceList[0].USB_String_Descriptors.Product_Description = "Written Name";
+                Click(form, "programDeviceMenuItem2_Click");
+
+                Assert.Equal("Written Name", Rescan().Single().USB_String_Descriptors.Product_Description);
+            }
+        }
+
+        [Fact]
+        public void EraseDeviceLeavesItBlank()
+        {
+            using (FTDIreprogrammer form = ScanWith("FT2232H | 2004 | SH4 | Chip H | 128"))
+            {
+                Assert.Equal(0, new ScanDevice().ProgramDevice(form.deviceList[0]));
+                Select(form, 0);
+                Click(form, "erase_Click");
+
+                FTDevice erased = Rescan().Single();
+                Assert.True(erased.EEPROMBlank);
+                Assert.All(erased.DeviceData, w => Assert.Equal(0xFFFF, w));
+            }
+        }
+
+        [Fact]
+        public void RescanOfARemovedChipDropsIt()
+        {
+            using (FTDIreprogrammer form = ScanWith("FT232R | 1005 | SR5 | Chip R | 128"))
+            {
+                TestSupport.UseDevices("# the chip was unplugged");
+                Select(form, 0);
+                Click(form, "reScanDeviceToolStripMenuItem_Click");
+
+                Assert.Empty(form.deviceList);
+                Assert.Equal(0, form.tv_DeviceTree.Nodes.Count);
+            }
+        }
+
+        [Fact]
+        public void CyclePortFinishes()
+        {
+            using (FTDIreprogrammer form = ScanWith("FT232R | 1006 | SR6 | Chip R | 128"))
+            {
+                Select(form, 0);
+                Click(form, "cyclePortToolStripMenuItem_Click");
+
+                Assert.Equal("Finished.", form.lblStatusStrip.Text);
+            }
+        }
+    }
+}
