@@ -1,0 +1,71 @@
+using Xunit;
+
+namespace FenvaNix.Tests
+{
+    /// <summary>
+    /// The EEPROM rules of FTDevice that reading and programming a chip rest on.
+    /// </summary>
+    public class FTDeviceEepromTests
+    {
+        private class Image : FTDevice
+        {
+            public void Checksum(ushort[] data) { CalculateChecksum(data); }
+        }
+
+        [Fact]
+        public void Checksum_RotatesFromSeedUpToChecksumLocation()
+        {
+            // 0xAAAA ^ 0x0001 = 0xAAAB, rotated 0x5557; ^ 0x0000, rotated 0xAAAE.
+            Image image = new Image { ChecksumLocation = 2 };
+            ushort[] data = { 0x0001, 0x0000, 0x0000, 0x1234 };
+
+            image.Checksum(data);
+
+            Assert.Equal(0xAAAE, data[2]);
+            Assert.Equal(0x1234, data[3]);
+        }
+
+        [Theory]
+        [InlineData(FTDevice.EEPROM.TYPE_46, 64u)]
+        [InlineData(FTDevice.EEPROM.TYPE_56, 128u)]
+        public void StringDescriptors_RoundTripThroughBothPointerLayouts(int type, uint size)
+        {
+            FT2232H chip = new FT2232H { EEPROMType = type, EEPROMSize = size, ChecksumLocation = size - 1 };
+            chip.USB_String_Descriptors.Manufacturer = "CALVOLOR";
+            chip.USB_String_Descriptors.Product_Description = "Dual Port";
+            chip.USB_String_Descriptors.SerialNumber = "AB123456";
+
+            ushort[] data = chip.DataEEPROM(true);
+            // "CALVOLOR" is 18 bytes at word 0x0D (0x1A + 0x80) or 0x4D (0x9A).
+            Assert.Equal(0x129A, data[7]);
+
+            FT2232H read = new FT2232H { EEPROMType = type, EEPROMSize = size };
+            Assert.True(read.ParseEEPROM(data));
+            Assert.Equal("CALVOLOR", read.USB_String_Descriptors.Manufacturer);
+            Assert.Equal("Dual Port", read.USB_String_Descriptors.Product_Description);
+            Assert.Equal("AB123456", read.USB_String_Descriptors.SerialNumber);
+            Assert.Equal("AB", read.USB_String_Descriptors.SerialNumberPrefix);
+            Assert.True(read.USB_String_Descriptors.SerialNumber_Enabled);
+        }
+
+        [Fact]
+        public void UsbConfigWord_RoundTrips()
+        {
+            FT232A chip = new FT232A();
+            chip.USB_Config_Descriptor.bmAttributes.SelfPowered = true;
+            chip.USB_Config_Descriptor.bmAttributes.BusPowered = false;
+            chip.USB_Config_Descriptor.bmAttributes.RemoteWakeupEnabled = true;
+            chip.USB_Config_Descriptor.MaxPower = 200;
+
+            ushort[] data = chip.DataEEPROM(true);
+            Assert.Equal(0x64E0, data[4]);
+
+            FT232A read = new FT232A();
+            read.ParseEEPROM(data);
+            Assert.True(read.USB_Config_Descriptor.bmAttributes.SelfPowered);
+            Assert.False(read.USB_Config_Descriptor.bmAttributes.BusPowered);
+            Assert.True(read.USB_Config_Descriptor.bmAttributes.RemoteWakeupEnabled);
+            Assert.Equal(200u, read.USB_Config_Descriptor.MaxPower);
+        }
+    }
+}
