@@ -1,3 +1,6 @@
+using System;
+using System.IO;
+using FTD2XX_NET;
 using Xunit;
 
 namespace FenvaNix.Tests
@@ -66,6 +69,53 @@ namespace FenvaNix.Tests
             Assert.False(read.USB_Config_Descriptor.bmAttributes.BusPowered);
             Assert.True(read.USB_Config_Descriptor.bmAttributes.RemoteWakeupEnabled);
             Assert.Equal(200u, read.USB_Config_Descriptor.MaxPower);
+        }
+    
+
+        [Fact]
+        public void NewFTDevice_SizesTheMemoryFromTheSizeCode()
+        {
+            // A 256-word chip whose size word (0x0C) says 0x56, and an erased 64-word chip.
+            string image = "fenvanix-image-" + Guid.NewGuid().ToString("N") + ".txt";
+            File.WriteAllText(Path.Combine(Path.GetTempPath(), image), "0808 0403 6010 0700 A080 0008 0000 0000 0000 0000 0000 0000 0056");
+            TestSupport.UseDevices("FT2232H | 0x2001 | S1 | Dual | 256 | " + image, "FT2232H | 0x2002 | S2 | Dual | 64");
+            CALVOLOR d2xx = new CALVOLOR();
+
+            FT2232H coded = new FT2232H(d2xx, 0x2001);
+            Assert.Equal(128u, coded.EEPROMSize);
+            Assert.Equal(FTDevice.EEPROM.TYPE_56, coded.EEPROMType);
+            Assert.False(coded.EEPROMBlank);
+            // The chip is closed again, so the scan can open it.
+            Assert.Equal(CALVOLOR.FT_STATUS.FT_OK, d2xx.OpenByLocation(0x2001));
+            d2xx.Close();
+
+            FT2232H blank = new FT2232H(d2xx, 0x2002);
+            Assert.Equal(64u, blank.EEPROMSize);
+            Assert.Equal(FTDevice.EEPROM.TYPE_46, blank.EEPROMType);
+            Assert.Equal(63u, blank.ChecksumLocation);
+            Assert.True(blank.EEPROMBlank);
+        }
+    
+
+        [Fact]
+        public void ProgramDevice_WritesEveryWordAndFailsWithoutTheChip()
+        {
+            TestSupport.UseDevices("FT232AM | 0x2003 | S3 | Serial | 64");
+            CALVOLOR d2xx = new CALVOLOR();
+            FT232A chip = new FT232A(d2xx, 0x2003);
+            chip.USB_String_Descriptors.SerialNumber = "AM000001";
+
+            Assert.Equal(FTDIreprogrammer.PROGRAM_SUCCESS, chip.ProgramDevice(d2xx));
+            ushort[] image = chip.DataEEPROM(true);
+            for (uint i = 0; i < 64; i++)
+            {
+                ushort word = 0;
+                d2xx.ReadEEPROMLocation(i, ref word);
+                Assert.Equal(image[i], word);
+            }
+
+            d2xx.Close();
+            Assert.Equal(FTDIreprogrammer.EE_PROG_FAILED, chip.ProgramDevice(d2xx));
         }
     }
 }
