@@ -1663,12 +1663,9 @@ namespace FenvaNix
 
         private void helpBoxUpdate(string str)
         {
-            // The document is reset first, then str is written as HTML without escaping, so
+            // The whole document is set at once, with str as HTML without escaping, so
             // callers pass markup such as <b> and <p>.
-            rtb_Property_Help_Text.DocumentText = "";
-            rtb_Property_Help_Text.Document.Write("<font face=\"Arial\" size=\"2\">");
-            rtb_Property_Help_Text.Document.Write(str);
-            rtb_Property_Help_Text.Document.Write("</font>");
+            rtb_Property_Help_Text.DocumentText = "<font face=\"Arial\" size=\"2\">" + str + "</font>";
             rtb_Property_Help_Text.Refresh();
         }
 
@@ -3452,8 +3449,6 @@ namespace FenvaNix
             this.rtb_Property_Help_Text.TabIndex = tabIndex++;
             this.rtb_Property_Help_Text.Font = new Font("Arial", 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
             this.rtb_Property_Help_Text.Navigate("about:blank");
-            this.rtb_Property_Help_Text.Document.OpenNew(false);
-            this.rtb_Property_Help_Text.Document.Write("");
             this.rtb_Property_Help_Text.Refresh();
             // 
             // lbl_Device_Output
