@@ -1,4 +1,3 @@
-// SKELETON
 using System;
 using System.Windows.Forms;
 
@@ -6,6 +5,10 @@ namespace FenvaNix
 {
     static class Program
     {
+        /// <summary>
+        /// Runs the main window in windowed mode (false: not the console program). The help box is
+        /// a WebBrowser, which needs the single-threaded apartment.
+        /// </summary>
         [STAThread]
         static void Main()
         {
