@@ -3282,11 +3282,11 @@ namespace FenvaNix
             // p_Device_Descriptors
             // 
             PanelStart(this.p_Device_Descriptors, this.tl_Device_Descriptors, 2);
-            ComboBox(this.cb_USB_Version_No, new EventHandler(this.cbUSBVerNo_Enter));
+            ComboBox(this.cb_USB_Version_No, new EventHandler(this.control_Common_Handler) + new EventHandler(this.cbUSBVerNo_Enter));
             this.cb_USB_Version_No.Items.AddRange(new object[] {
                 "USB 1.1",
                 "USB 2.0" });
-            ComboBox(this.cb_USB_CustomVIDPID, new EventHandler(this.cbCustomVIDPID_Enter));
+            ComboBox(this.cb_USB_CustomVIDPID, new EventHandler(this.cbCustomVIDPID_SelectedIndexChanged) + new EventHandler(this.cbCustomVIDPID_Enter));
             this.cb_USB_CustomVIDPID.Items.AddRange(new object[] {
                 "CALVOLOR Default",
                 "Custom PID",
