@@ -18,10 +18,11 @@ namespace FenvaNix.Tests
 
         public TemplateTests()
         {
-            // In console mode SafeMessageBox prints the message instead of showing a modal box.
+            form = TestSupport.ShowMainWindow();
+            // In console mode SafeMessageBox prints the message instead of showing a modal box. The window's
+            // constructor sets the mode, so it is switched on afterwards.
             SafeMessageBox.setConsoleApplication(true);
             Console.SetOut(messages);
-            form = TestSupport.ShowMainWindow();
         }
 
         public void Dispose()
