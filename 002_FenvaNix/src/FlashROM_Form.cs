@@ -69,8 +69,6 @@ namespace FenvaNix
             #endregion
 
             #region Flash ROM
-            // The buttons take the index after their text box; the label that shares it takes no
-            // focus.
             PanelStart(p_FlashROM, tl_FlashROM, 3);
             // The third column, which holds the Browse button, takes the spare width.
             tl_FlashROM.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100));
@@ -78,6 +76,8 @@ namespace FenvaNix
             Label(lbl_FlashROM_File, "ROM File");
             TextBox(tb_FlashROM_File, null);
             tb_FlashROM_File.Size = new System.Drawing.Size(300, 23);
+            // The buttons take the index after their text box; the label that shares it takes no
+            // focus.
             btn_FlashROM_Browse.AutoSize = true;
             btn_FlashROM_Browse.TabIndex = tb_FlashROM_File.TabIndex + 1;
             btn_FlashROM_Browse.Text = "Browse...";

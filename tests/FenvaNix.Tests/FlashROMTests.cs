@@ -33,6 +33,7 @@ namespace FenvaNix.Tests
             finally
             {
                 form.Close();
+                File.Delete(rom);
             }
         }
 
