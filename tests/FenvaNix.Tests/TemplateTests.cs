@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
@@ -15,6 +16,7 @@ namespace FenvaNix.Tests
         private readonly StringWriter messages = new StringWriter();
         private readonly TextWriter console = Console.Out;
         private readonly FTDIreprogrammer form;
+        private readonly List<string> files = new List<string>();
 
         public TemplateTests()
         {
@@ -32,6 +34,7 @@ namespace FenvaNix.Tests
             form.Close();
             Console.SetOut(console);
             SafeMessageBox.setConsoleApplication(false);
+            files.ForEach(File.Delete);
         }
 
         private object Call(string name, params object[] args)
@@ -78,9 +81,17 @@ namespace FenvaNix.Tests
             Assert.Equal(200u, ft.USB_Config_Descriptor.MaxPower);
         }
 
-        private static string Save(FTDevice ft)
+        private string TempFile(string text)
         {
-            string path = Path.Combine(Path.GetTempPath(), "fenvanix-template-" + Guid.NewGuid().ToString("N") + ".xml");
+            string path = Path.GetTempFileName();
+            files.Add(path);
+            File.WriteAllText(path, text);
+            return path;
+        }
+
+        private string Save(FTDevice ft)
+        {
+            string path = TempFile("");
             Assert.True(ft.GenerateXML());
             ft.XMLDocument.Save(path);
             return path;
@@ -150,10 +161,8 @@ namespace FenvaNix.Tests
         public void TemplateWithoutValidTypeIsRefused()
         {
             NewTemplate("FT232R");
-            string noType = Path.GetTempFileName();
-            File.WriteAllText(noType, "<FT_EEPROM><Chip_Details /></FT_EEPROM>");
-            string badType = Path.GetTempFileName();
-            File.WriteAllText(badType, "<FT_EEPROM><Chip_Details><Type>FT9999</Type></Chip_Details></FT_EEPROM>");
+            string noType = TempFile("<FT_EEPROM><Chip_Details /></FT_EEPROM>");
+            string badType = TempFile("<FT_EEPROM><Chip_Details><Type>FT9999</Type></Chip_Details></FT_EEPROM>");
 
             Call("applyTemplate", noType, 0);
             Assert.Contains("Failed to load a valid template.  This is not a valid device type.", messages.ToString());
