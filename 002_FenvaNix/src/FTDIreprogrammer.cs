@@ -946,8 +946,10 @@ namespace FenvaNix
             }
 
             // lastly update the output display w/ the device data - sometimes we read it and 
-            // other times we read it, set it and then use it so just set it here
-            updateDeviceOutput(deviceList[nodeIndex]);
+            // other times we read it, set it and then use it so just set it here; a removed entry
+            // has nothing left to show (nodeIndex may now be past the end of deviceList)
+            if (result)
+                updateDeviceOutput(deviceList[nodeIndex]);
 
             timer.Start();
 

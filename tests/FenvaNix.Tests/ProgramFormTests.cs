@@ -13,7 +13,7 @@ namespace FenvaNix.Tests
         [Fact]
         public void ProgramWritesEveryCheckedDevice()
         {
-            using (FTDIreprogrammer form = ScanDeviceTests.ScanWith("FT232R | 1101 | PR1 | Chip R | 128", "FT2232H | 2101 | PH1 | Chip H | 128"))
+            using (FTDIreprogrammer form = ScanDeviceTests.ScanWith("FT2232H | 1101 | PH1 | Chip H | 128", "FT4232H | 2101 | PQ1 | Chip Q | 256"))
             using (programForm dialog = new programForm())
             {
                 form.deviceList[0].USB_String_Descriptors.Product_Description = "First Written";

@@ -82,7 +82,7 @@ namespace FenvaNix.Tests
         [Fact]
         public void ProgramDeviceWritesTheSettings()
         {
-            using (FTDIreprogrammer form = ScanWith("FT232R | 1003 | SR3 | Chip R | 128"))
+            using (FTDIreprogrammer form = ScanWith("FT2232H | 1003 | SH3 | Chip H | 128"))
             {
                 Select(form, 0);
                 form.deviceList[0].USB_String_Descriptors.Product_Description = "Written Name";
@@ -117,7 +117,7 @@ namespace FenvaNix.Tests
                 Click(form, "reScanDeviceToolStripMenuItem_Click");
 
                 Assert.Empty(form.deviceList);
-                Assert.Equal(0, form.tv_DeviceTree.Nodes.Count);
+                Assert.Empty(form.tv_DeviceTree.Nodes);
             }
         }
 
