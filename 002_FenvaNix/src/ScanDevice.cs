@@ -284,6 +284,10 @@ namespace FenvaNix
             if (!result)
                 return false;
 
+            // Several ParseEEPROM overrides load defaults instead of decoding when EEPROMBlank is
+            // set, so the flag is taken from the words just read: a chip programmed since it was
+            // found is no longer blank, and one erased since is.
+            ft.EEPROMBlank = Array.TrueForAll(data, w => w == 0xFFFF);
             ft.DeviceData = data;
             ft.ParseEEPROM(data);
 

@@ -91,7 +91,8 @@ namespace FenvaNix
                 Application.DoEvents();
 
                 item.SubItems[2].Text = this.programDevice(ft, ref text);
-                this.tb_Output.AppendText(ft.DeviceTitle + ": " + text.Replace("\n", " ").Replace("\r", "") + "\r\n");
+                // The box below the list holds the full text of each outcome.
+                this.tb_Output.AppendText(ft.DeviceTitle + ": " + text.Replace("\r", "").Replace("\n", " ") + "\r\n");
 
                 this.pb_Program.Value++;
                 Application.DoEvents();

@@ -88,6 +88,8 @@ namespace FenvaNix.Tests
                 form.deviceList[0].USB_String_Descriptors.Product_Description = "Written Name";
                 Click(form, "programDeviceMenuItem2_Click");
 
+                Assert.Equal("Written Name", form.deviceList[0].USB_String_Descriptors.Product_Description);
+                Assert.False(form.deviceList[0].EEPROMBlank);
                 Assert.Equal("Written Name", Rescan().Single().USB_String_Descriptors.Product_Description);
             }
         }
