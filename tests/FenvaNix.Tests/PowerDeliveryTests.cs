@@ -1,5 +1,6 @@
+using System;
 using System.IO;
-using System.Windows.Forms;
+using System.Reflection;
 using Xunit;
 
 namespace FenvaNix.Tests
@@ -25,43 +26,37 @@ namespace FenvaNix.Tests
         }
 
         [Fact]
-        public void ValueSurvivesTemplate()
+        public void PageEditIsKeptInSavedTemplate()
         {
-            FT4232HP ft = new FT4232HP();
-            ft.Power_Delivery.Port_1.Current = 1500;
-            string path = Path.GetTempFileName();
-            ft.GenerateXML();
-            ft.XMLDocument.Save(path);
-
             FTDIreprogrammer main = TestSupport.ShowMainWindow();
+            SafeMessageBox.setConsoleApplication(true);
+            string path = Path.GetTempFileName();
             try
             {
+                typeof(FTDIreprogrammer).GetMethod("newTemplate_Click", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(main, new object[] { null, EventArgs.Empty });
+                main.cb_Chip_Type.SelectedItem = FT4232HP.DEVICE_TYPE;
+                main.cbType_DeviceChanged(main.cb_Chip_Type, EventArgs.Empty);
+
+                // The power delivery node shows the page, and a value changed there goes into the template.
+                main.panelChooser(main.FindNameInTreeView(main.tv_DeviceTree.Nodes[0], "Power Delivery"));
+                Assert.True(main.f_FT4232HP.pd2.p_PD.Visible);
+                main.f_FT4232HP.pd2.nud_PD_Port1_Current.Value = 1500;
+
+                FTDevice ft = main.deviceList[0];
+                Assert.True(ft.GenerateXML());
+                ft.XMLDocument.Save(path);
                 FT4232HP back = (FT4232HP)main.XMLtoDeviceDeserialize(FT4232HP.DEVICE_TYPE, path);
                 Assert.Equal(1500, back.Power_Delivery.Port_1.Current);
-
-                // Opening the template builds its tree, where the power delivery node shows the page.
-                TreeNode root = new TreeNode();
-                back.GenerateXML();
-                main.ConvertXMLtoTreeView(back, back.XMLDocument, root.Nodes);
-                Assert.Same(main.f_FT4232HP.pd2.p_PD, ((Panels)Find(root, "Power Delivery").Tag).Panel);
             }
             finally
             {
+                // An edited template would ask to be saved on close.
+                main.deviceList.ForEach(d => d.isEdited = false);
                 main.Close();
+                SafeMessageBox.setConsoleApplication(false);
+                File.Delete(path);
             }
-        }
-
-        static TreeNode Find(TreeNode node, string text)
-        {
-            if (node.Text == text)
-                return node;
-            foreach (TreeNode child in node.Nodes)
-            {
-                TreeNode found = Find(child, text);
-                if (found != null)
-                    return found;
-            }
-            return null;
         }
     }
 }
