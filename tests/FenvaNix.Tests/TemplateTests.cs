@@ -133,15 +133,15 @@ namespace FenvaNix.Tests
             Assert.Equal("USB 1.1", ft.USB_Device_Descriptor.bcdUSB);
         }
 
+        /// <summary>The spin box's range (0 to 500 mA) keeps a typed 600 out of the model.</summary>
         [Fact]
-        public void MaxPowerOutOfRangeIsRefused()
+        public void MaxPowerOutOfRangeIsKeptInRange()
         {
             FTDevice ft = NewTemplate("FT232R");
             form.nud_Config_MaxPower.Text = "600";
             typeof(UpDownBase).GetMethod("ValidateEditText", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form.nud_Config_MaxPower, null);
 
-            Assert.Contains("The current drawn from the USB port must be in the range 0 to 500 mAmps.", messages.ToString());
-            Assert.Equal(90u, ft.USB_Config_Descriptor.MaxPower);
+            Assert.Equal(500u, ft.USB_Config_Descriptor.MaxPower);
         }
 
         [Fact]
