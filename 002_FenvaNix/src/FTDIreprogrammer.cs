@@ -862,7 +862,7 @@ namespace FenvaNix
             {
                 if (!ft.CheckStringLengths())
                 {
-                    SafeMessageBox.Show(string.Format("The maximum number of characters for the Serial Number is \n15 for single channel devices and 14 for multi channel devices.", ft.stringDescriptorLength),
+                    SafeMessageBox.Show(string.Format("Product Description + Manufacturer + Serial Number cannot be more than {0} characters.", ft.stringDescriptorLength),
                         "Exceeded Maximum Descriptor Length", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return false;
                 }
