@@ -97,6 +97,9 @@ namespace FenvaNix
             Nud(nud_PD_Port1_Voltage, 0, 65535, false, new System.EventHandler(parent.control_Common_Handler));
             Label(lbl_PD_Port1_Current, "Current (mA)");
             Nud(nud_PD_Port1_Current, 0, 65535, false, new System.EventHandler(parent.control_Common_Handler));
+            // Wide enough for five digits.
+            nud_PD_Port1_Voltage.Width = 60;
+            nud_PD_Port1_Current.Width = 60;
 
             TableAdd(tl_PD,
                 lbl_PD_Port1);
@@ -119,6 +122,9 @@ namespace FenvaNix
                 Nud(nud_PD_Port2_Voltage, 0, 65535, false, new System.EventHandler(parent.control_Common_Handler));
                 Label(lbl_PD_Port2_Current, "Current (mA)");
                 Nud(nud_PD_Port2_Current, 0, 65535, false, new System.EventHandler(parent.control_Common_Handler));
+                // Wide enough for five digits.
+                nud_PD_Port2_Voltage.Width = 60;
+                nud_PD_Port2_Current.Width = 60;
 
                 TableAdd(tl_PD,
                     lbl_PD_Port2);
