@@ -601,12 +601,12 @@ namespace FenvaNix
                         // The image index is read before the node is removed, because the index
                         // into Nodes is no longer valid afterwards.
                         imgInx = parent.tv_DeviceTree.Nodes[root].ImageIndex;
-                        // The rebuilt node is inserted at the end of the tree, not at its old
-                        // position, so this device moves to the last place among the roots.
+                        // The rebuilt node is inserted back at its old position, so the roots
+                        // stay in the same order as deviceList.
                         parent.tv_DeviceTree.Nodes.Remove(parent.tv_DeviceTree.Nodes[root]);
                         parent.ConvertXMLtoTreeView(ft, ft.XMLDocument, tn.Nodes);
                         parent.InsertNewTreeNode(   // Add it to the device list and tree
-                            parent.tv_DeviceTree.Nodes.Count,
+                            root,
                             tn,
                             ft,
                             imgInx);
