@@ -119,8 +119,13 @@ namespace FenvaNix
                     ft.USB_String_Descriptors.SerialNumber = ft.generateSerialNumber();
                 }
 
-                // The main window shows the serial number text for both checks.
-                if ((!ft.CheckStringLengths()) || (!ft.CheckSerialNumberLength()))
+                if (!ft.CheckStringLengths())
+                {
+                    text = string.Format("Product Description + Manufacturer + Serial Number cannot be more than {0} characters.", ft.stringDescriptorLength);
+                    return "Exceeded Maximum Descriptor Length";
+                }
+
+                if (!ft.CheckSerialNumberLength())
                 {
                     text = "The maximum number of characters for the Serial Number is \n15 for single channel devices and 14 for multi channel devices.";
                     return "Exceeded Maximum Descriptor Length";
