@@ -234,8 +234,8 @@ static int FT260_OpenByDevicePath(const uint16_t *devicePath, void **ftHandle)
     if (devicePath == NULL || ftHandle == NULL)
         return FT260PROG_NULL_BUFFER_POINTER;
     pthread_mutex_lock(&lock);
-    if (!enumerated)
-        enumerate_chips();
+    /* Only a chip still listed in the devices file (still plugged in) can be opened. */
+    enumerate_chips();
     for (i = 0; i < listed_count; i++) {
         if (path_equals(devicePath, listed[i]->path)) {
             *ftHandle = new_handle(listed[i]);
