@@ -936,6 +936,7 @@ namespace FenvaNix
                 if (tv_DeviceTree.Nodes.Count > 0)
                 {
                     tv_DeviceTree.SelectedNode = tv_DeviceTree.Nodes[0];
+                    UpdatePanels(deviceList[0]);
                     panelChooser(tv_DeviceTree.Nodes[0]);
                 }
                 result = false;
@@ -1656,10 +1657,9 @@ namespace FenvaNix
         private void ResetPanels()
         {
             helpBoxUpdate("");
-            p_Blank.Visible = true;
             p_Last.Visible = false;
-            p_Device_Overview.Visible = true;
-            p_Last = p_Device_Overview;
+            p_Blank.Visible = true;
+            p_Last = p_Blank;
             Application.DoEvents();
         }
 

@@ -50,6 +50,11 @@ namespace FenvaNix.Tests
             Application.DoEvents();
         }
 
+        private static object Field(FTDIreprogrammer form, string name)
+        {
+            return typeof(FTDIreprogrammer).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+        }
+
         [Fact]
         public void ScanListsEveryChipUnderItsTypeWithItsWords()
         {
@@ -120,6 +125,28 @@ namespace FenvaNix.Tests
 
                 Assert.Empty(form.deviceList);
                 Assert.Empty(form.tv_DeviceTree.Nodes);
+            }
+        }
+
+        [Fact]
+        public void NodeAfterTheBlankPanelShowsItsOwnPanel()
+        {
+            using (FTDIreprogrammer form = ScanWith("FT232R | 1007 | SR7 | Chip R | 128", "FT2232H | 2007 | SH7 | Chip H | 128"))
+            {
+                TreeNode eeprom = form.tv_DeviceTree.Nodes[0].Nodes[0];
+                form.panelChooser(eeprom);             // "FT EEPROM" has no panel
+                Assert.True(((Panel)Field(form, "p_Blank")).Visible);
+                form.panelChooser(eeprom.Nodes[0]);    // Chip Details
+                Assert.False(((Panel)Field(form, "p_Blank")).Visible);
+                Assert.True(form.p_ChipDetails.Visible);
+
+                // The rescan of an unplugged chip resets the panels, then shows the remaining device.
+                TestSupport.UseDevices("FT2232H | 2007 | SH7 | Chip H | 128");
+                Select(form, 0);
+                Click(form, "reScanDeviceToolStripMenuItem_Click");
+                Assert.False(((Panel)Field(form, "p_Blank")).Visible);
+                Assert.True(form.p_Device_Overview.Visible);
+                Assert.Equal("'FT2232H'", ((Label)Field(form, "lbl_Device_Overview_Val_Chip_ID")).Text);
             }
         }
 
