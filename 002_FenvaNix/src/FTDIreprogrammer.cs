@@ -1691,6 +1691,7 @@ namespace FenvaNix
             }
             else
             {
+                applyToolStripButton.Enabled = true;
                 Cursor = Cursors.WaitCursor;
 
                 updateDeviceOutput(deviceList[rootNodeIndex]);

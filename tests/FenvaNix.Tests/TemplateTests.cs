@@ -158,6 +158,24 @@ namespace FenvaNix.Tests
         }
 
         [Fact]
+        public void ToolbarAppliesAnOpenTemplateToTheSelectedDevice()
+        {
+            NewTemplate("FT232R").USB_String_Descriptors.Manufacturer = "Acme";
+            TestSupport.UseDevices("FT232R | 1011 | SR11 | Chip R | 128");
+            Call("scanButton_Click", null, EventArgs.Empty);
+            ToolStripSplitButton apply = (ToolStripSplitButton)typeof(FTDIreprogrammer).GetField("applyToolStripButton", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+
+            form.tv_DeviceTree.SelectedNode = form.tv_DeviceTree.Nodes[1];
+            Assert.True(apply.Enabled);
+            Call("applyToolStripButton_DropDownOpening", apply, EventArgs.Empty);
+            Call("applyToolStripButton_DropDownItemClicked", apply, new ToolStripItemClickedEventArgs(apply.DropDownItems[0]));
+            Assert.Equal("Acme", form.deviceList[1].USB_String_Descriptors.Manufacturer);
+
+            form.tv_DeviceTree.SelectedNode = form.tv_DeviceTree.Nodes[0];
+            Assert.False(apply.Enabled);
+        }
+
+        [Fact]
         public void TemplateWithoutValidTypeIsRefused()
         {
             NewTemplate("FT232R");
