@@ -1428,7 +1428,7 @@ namespace FenvaNix
         {
             OpenFileDialog dlg = new OpenFileDialog();
 
-            dlg.Filter = "XML Template Files (*.xml)|*.XML";
+            dlg.Filter = "XML Template Files (*.xml)|*.xml";
 
             dlg.ShowDialog();
 
