@@ -296,7 +296,8 @@ namespace FenvaNix
 
         /// <summary>
         /// Opens the chip and returns the device class's own ProgramDevice result unchanged: 0 for
-        /// success, 1 when the chip cannot be opened, other codes as the class gives them.
+        /// success, 1 when the chip cannot be opened, other codes as the class gives them. The chip
+        /// is closed again also when the class throws; the exception goes on to the caller.
         /// </summary>
         public byte ProgramDevice(FTDevice ft)
         {
@@ -309,8 +310,14 @@ namespace FenvaNix
                 if (ft260.OpenByDevicePath(ft.LocationPath) != FT260_NET.CALVOLOR.FT260PROG_STATUS.FT260PROG_OK)
                     return 1;
 
-                result = ft.ProgramDevice(ft260);
-                ft260.Close();
+                try
+                {
+                    result = ft.ProgramDevice(ft260);
+                }
+                finally
+                {
+                    ft260.Close();
+                }
             }
             else
             {
@@ -319,9 +326,15 @@ namespace FenvaNix
                 if (d2xx.OpenByLocation(ft.LocationID) != CALVOLOR.FT_STATUS.FT_OK)
                     return 1;
 
-                result = ft.ProgramDevice(d2xx);
-                if (d2xx.IsOpen)
-                    d2xx.Close();
+                try
+                {
+                    result = ft.ProgramDevice(d2xx);
+                }
+                finally
+                {
+                    if (d2xx.IsOpen)
+                        d2xx.Close();
+                }
             }
 
             return result;

@@ -151,6 +151,19 @@ namespace FenvaNix.Tests
         }
 
         [Fact]
+        public void ProgramThatThrowsLeavesTheChipClosed()
+        {
+            TestSupport.UseDevices("FT232H | 1008 | SS8 | Chip S | 256");
+            FTDevice chip = Rescan().Single();
+            chip.USB_Device_Descriptor.VID_PID = FTDevice.EEPROM.CUSTOM_VID_PID;
+            chip.USB_Device_Descriptor.idVendor = "ZZZZ";
+            Assert.ThrowsAny<FormatException>(() => new ScanDevice().ProgramDevice(chip));
+
+            chip.USB_Device_Descriptor.idVendor = "0403";
+            Assert.Equal(0, new ScanDevice().ProgramDevice(chip));
+        }
+
+        [Fact]
         public void CyclePortFinishes()
         {
             using (FTDIreprogrammer form = ScanWith("FT232R | 1006 | SR6 | Chip R | 128"))
