@@ -1219,6 +1219,7 @@ namespace FenvaNix
             Hardware_Specific.Enable_Power_Saving = ((dataRead[0x00] >> 2) & 0x01) == 1 ? true : false;
             // Bit 3 is inverted: 0 means self-powered, matching the 0x08 written for bus power.
             Hardware_Specific.USB_Config_Descriptor.bmAttributes.SelfPowered = ((dataRead[0x00] >> 3) & 0x01) == 0 ? true : false;
+            Hardware_Specific.USB_Config_Descriptor.bmAttributes.BusPowered = !Hardware_Specific.USB_Config_Descriptor.bmAttributes.SelfPowered;
             // Example: bits 4-5 = 3 give "100".
             Hardware_Specific.USB_Config_Descriptor.MaxPower = MAX_POWER[(dataRead[0x00] >> 4) & 0x03];
             // Allow reprogramming as a non CALVOLOR device

@@ -164,6 +164,22 @@ namespace FenvaNix.Tests
         }
 
         [Fact]
+        public void EFuseStaysSelfPoweredAcrossScansAndProgram()
+        {
+            using (FTDIreprogrammer form = ScanWith("FT232H | 1009 | PD3A0009 | UMFTPD3A | 256", "FT260 | 3009 | FT260EF09 | FT260 | none"))
+            {
+                Select(form, 0);
+                Assert.True(form.f_FT260eFUSE.rb_Config_SelfPower.Checked);
+                Click(form, "scanButton_Click");
+                Select(form, 0);
+                Assert.True(form.f_FT260eFUSE.rb_Config_SelfPower.Checked);
+
+                Click(form, "programDeviceMenuItem2_Click");
+                Assert.Equal(0, Rescan().Single().DeviceData[0] & 0x08);
+            }
+        }
+
+        [Fact]
         public void CyclePortFinishes()
         {
             using (FTDIreprogrammer form = ScanWith("FT232R | 1006 | SR6 | Chip R | 128"))
