@@ -513,6 +513,7 @@ namespace FenvaNix
                 timer.Start();
 
                 RemoveDevices();
+                rtb_Device_Output.SelectionLength = 0;
                 rtb_Device_Output.Clear();
                 Application.DoEvents();
 
@@ -922,6 +923,7 @@ namespace FenvaNix
             FTDevice ftdevice = deviceList[nodeIndex];
             ScanDevice pScan = new ScanDevice();
 
+            rtb_Device_Output.SelectionLength = 0;
             rtb_Device_Output.Clear();
             int devnum = GetDeviceNumber(nodeIndex);
 
@@ -2044,6 +2046,9 @@ namespace FenvaNix
             int origStart = rtb_Device_Output.SelectionStart;
             int origLen = rtb_Device_Output.SelectionLength;
 
+            // The selection is dropped before Clear: under Mono, Clear trips over a selection
+            // of the old text, at once or at the next rewrite.
+            this.rtb_Device_Output.SelectionLength = 0;
             // The box is cleared before the null checks, so a missing device or missing data
             // leaves it empty.
             this.rtb_Device_Output.Clear();
@@ -2227,6 +2232,7 @@ namespace FenvaNix
 
         private void clearToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            this.rtb_Device_Output.SelectionLength = 0;
             this.rtb_Device_Output.Clear();
         }
 

@@ -179,6 +179,32 @@ namespace FenvaNix.Tests
             }
         }
 
+        /// <summary>
+        /// Ctrl+A in the focused Device Output pane, then LSB and Clear from its menu; and a selection left in the
+        /// dump when a rescan clears and rewrites it.
+        /// </summary>
+        [Fact]
+        public void DeviceOutputIsRewrittenOverASelection()
+        {
+            using (FTDIreprogrammer form = ScanWith("FT232H | 1010 | SS10 | Chip S | 256", "FT2232H | 2010 | SH10 | Chip H | 128"))
+            {
+                RichTextBox output = form.rtb_Device_Output;
+                Select(form, 0);
+                output.Focus();
+                output.SelectAll();
+                ((ToolStripMenuItem)Field(form, "outputMenuMsb")).Checked = false;
+                Click(form, "outputMenuMsb_Click");
+                Assert.Contains("Word  LSB", output.Text);
+                Click(form, "clearToolStripMenuItem_Click");
+                Assert.Equal("", output.Text);
+
+                Select(form, 1);
+                output.Select(20, 30);
+                Click(form, "reScanDeviceToolStripMenuItem_Click");
+                Assert.Contains("0008: ", output.Text);
+            }
+        }
+
         [Fact]
         public void CyclePortFinishes()
         {
