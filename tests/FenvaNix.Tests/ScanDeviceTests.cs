@@ -50,11 +50,6 @@ namespace FenvaNix.Tests
             Application.DoEvents();
         }
 
-        private static object Field(FTDIreprogrammer form, string name)
-        {
-            return typeof(FTDIreprogrammer).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
-        }
-
         [Fact]
         public void ScanListsEveryChipUnderItsTypeWithItsWords()
         {
@@ -135,18 +130,18 @@ namespace FenvaNix.Tests
             {
                 TreeNode eeprom = form.tv_DeviceTree.Nodes[0].Nodes[0];
                 form.panelChooser(eeprom);             // "FT EEPROM" has no panel
-                Assert.True(((Panel)Field(form, "p_Blank")).Visible);
+                Assert.True(((Panel)StartTests.Field(form, "p_Blank")).Visible);
                 form.panelChooser(eeprom.Nodes[0]);    // Chip Details
-                Assert.False(((Panel)Field(form, "p_Blank")).Visible);
+                Assert.False(((Panel)StartTests.Field(form, "p_Blank")).Visible);
                 Assert.True(form.p_ChipDetails.Visible);
 
                 // The rescan of an unplugged chip resets the panels, then shows the remaining device.
                 TestSupport.UseDevices("FT2232H | 2007 | SH7 | Chip H | 128");
                 Select(form, 0);
                 Click(form, "reScanDeviceToolStripMenuItem_Click");
-                Assert.False(((Panel)Field(form, "p_Blank")).Visible);
+                Assert.False(((Panel)StartTests.Field(form, "p_Blank")).Visible);
                 Assert.True(form.p_Device_Overview.Visible);
-                Assert.Equal("'FT2232H'", ((Label)Field(form, "lbl_Device_Overview_Val_Chip_ID")).Text);
+                Assert.Equal("'FT2232H'", ((Label)StartTests.Field(form, "lbl_Device_Overview_Val_Chip_ID")).Text);
             }
         }
 
@@ -192,7 +187,7 @@ namespace FenvaNix.Tests
                 Select(form, 0);
                 output.Focus();
                 output.SelectAll();
-                ((ToolStripMenuItem)Field(form, "outputMenuMsb")).Checked = false;
+                ((ToolStripMenuItem)StartTests.Field(form, "outputMenuMsb")).Checked = false;
                 Click(form, "outputMenuMsb_Click");
                 Assert.Contains("Word  LSB", output.Text);
                 Click(form, "clearToolStripMenuItem_Click");

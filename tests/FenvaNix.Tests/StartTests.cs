@@ -7,7 +7,7 @@ namespace FenvaNix.Tests
 {
     public class StartTests
     {
-        static object Field(FTDIreprogrammer form, string name)
+        internal static object Field(FTDIreprogrammer form, string name)
         {
             return typeof(FTDIreprogrammer).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
         }
