@@ -247,9 +247,7 @@ namespace FenvaNix
                 return true;
             }
 
-            base.ParseEEPROM(dataRead);
-
-            return true;
+            return base.ParseEEPROM(dataRead);
         }
 
         /// <summary>
