@@ -38,10 +38,12 @@ namespace FenvaNix
         /// </summary>
         /// <param name="ft"></param>
         public FT232A(FTDevice ft) {
-            // This copies settings from another device. The size is not reset here.
+            // This copies settings from another device, then sets this part's fixed size.
             Chip_Details.Type = DEVICE_TYPE;
             if (ft != null)
                 Copy(ft);
+            EEPROMSize = 0x40;
+            ChecksumLocation = EEPROMSize - 1;
 
         }
 
