@@ -411,6 +411,7 @@ namespace FenvaNix
         public FT232R(Int32 eeSize)
         {
             Chip_Details.Type = DEVICE_TYPE;
+            ResetCBUS();
 
             XML_Parse = ParseFT232R;
             EEPROMSize = 128;
