@@ -189,7 +189,7 @@ namespace FenvaNix
             TableAdd(tl_FT232R_IO, lbl_FT232R_IO_C3, cb_FT232R_IO_C3);
             TableAdd(tl_FT232R_IO, lbl_FT232R_IO_C4, cb_FT232R_IO_C4);
 
-            PanelStart(p_FT232R_IO, tl_FT232R_IO, 2);
+            PanelEnd(p_FT232R_IO, tl_FT232R_IO);
         }
 
         /// <summary>
