@@ -366,9 +366,8 @@ namespace FenvaNix
                 ft260.EEPROM_GetStatus(ref address, ref eeType);
                 ft260.EEPROM_Init(address, eeType);
 
-                // Written word by word: the wrapper's EraseEEPROM covers only part of the memory.
-                for (uint i = 0; (i < ft.EEPROMSize) && result; i++)
-                    result = (ft260.WriteEEPROMLocation(i, 0xFFFF) == FT260_NET.CALVOLOR.FT260PROG_STATUS.FT260PROG_OK);
+                // EraseEEPROM takes the size in bytes.
+                result = (ft260.EraseEEPROM(ft.EEPROMSize * 2) == FT260_NET.CALVOLOR.FT260PROG_STATUS.FT260PROG_OK);
 
                 for (uint i = 0; verify && (i < ft.EEPROMSize) && result; i++)
                     result = (ft260.ReadEEPROMLocation(i, ref value) == FT260_NET.CALVOLOR.FT260PROG_STATUS.FT260PROG_OK) && (value == 0xFFFF);

@@ -368,8 +368,7 @@ static int FT260_GetCurrentConfigData(void *ftHandle, uint32_t offset, unsigned 
     return status;
 }
 
-/* Fills the first two bytes of the status structure: the EEPROM's I2C address and its type.
- * The wrapper's buffer is only 2 bytes long, so nothing further is written. */
+/* Fills the 8-byte status structure: the EEPROM's I2C address, its type and 6 reserved zero bytes. */
 static int FT260_EEPROM_GetStatus(void *ftHandle, unsigned char *statusBuffer)
 {
     struct ft260_chip *c;
@@ -385,6 +384,7 @@ static int FT260_EEPROM_GetStatus(void *ftHandle, unsigned char *statusBuffer)
     } else {
         statusBuffer[0] = c->eeprom_addr;
         statusBuffer[1] = ONE_BYTE_ADDR_EEPROM;
+        memset(statusBuffer + 2, 0, 6);
     }
     pthread_mutex_unlock(&lock);
     return status;

@@ -386,6 +386,8 @@ namespace FT260_NET
         {
             public byte eeprom_addr;
             public byte eeprom_type;
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 6)]
+            public byte[] reserved;
         }
 
         [UnmanagedFunctionPointer(CallingConvention.StdCall)]
@@ -404,8 +406,8 @@ namespace FT260_NET
             {
                 tFT260_EEPROM_GetStatus myFT260_EEPROM_GetStatus = (tFT260_EEPROM_GetStatus)Marshal.GetDelegateForFunctionPointer(pFT260_EEPROM_GetStatus, typeof(tFT260_EEPROM_GetStatus));
                 FT260_EEPROM_Status status = new FT260_EEPROM_Status();
-                // Marshal.SizeOf of this packed class is 2 bytes, so the native call fills only
-                // the two leading fields of its status structure into this buffer.
+                // Marshal.SizeOf of this packed class is 8 bytes, matching the full native
+                // status structure including its reserved bytes.
                 int size = Marshal.SizeOf(status);
                 IntPtr buffer = Marshal.AllocHGlobal(size);
                 if (ftHandle != IntPtr.Zero)
@@ -679,10 +681,9 @@ namespace FT260_NET
                 }
                 if (ftHandle != IntPtr.Zero)
                 {
-                    // The loop bound is sizeofEEPROM / 32 but the counter steps by 32 and is then
-                    // doubled into the offset; with sizeofEEPROM 2048 the bound is 64, so only i =
-                    // 0 and i = 32 run, writing bytes 0 to 31 and 64 to 95.
-                    for (UInt32 i = 0; i < sizeofEEPROM / 32; i += 32)
+                    // The counter walks 16-bit words in steps of 16 and is doubled into the byte
+                    // offset, so each pass writes the next 32-byte block up to sizeofEEPROM.
+                    for (UInt32 i = 0; i < sizeofEEPROM / 2; i += 16)
                     {
                         // Only the status of the last block written is kept; an earlier failure is
                         // overwritten by a later success.
