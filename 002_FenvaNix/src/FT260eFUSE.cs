@@ -1468,6 +1468,7 @@ namespace FenvaNix
             // from the fuse writes.
             vendorCommandData[0] = 0x7f;
             ftStatus = calvolorConnection.VendorCmdSet(0x3, vendorCommandData, 1);
+            FTD2XX_NET.CALVOLOR.FT_STATUS enableStatus = ftStatus;
             Thread.Sleep(10);
 
             // Words are written in order from location 0. The loop stops at the first failed
@@ -1484,6 +1485,12 @@ namespace FenvaNix
             ftStatus = calvolorConnection.VendorCmdSet(0x3, vendorCommandData, 1);
             calvolorConnection.Close();
 
+            if (progStatus != FT260_NET.CALVOLOR.FT260PROG_STATUS.FT260PROG_OK)
+                return ((byte)progStatus);
+            if (enableStatus != FTD2XX_NET.CALVOLOR.FT_STATUS.FT_OK)
+                return ((byte)enableStatus);
+            if (ftStatus != FTD2XX_NET.CALVOLOR.FT_STATUS.FT_OK)
+                return ((byte)ftStatus);
             return (0);
         }
     };
