@@ -1706,9 +1706,10 @@ namespace FenvaNix
             data2 |= (byte)(Hardware_Specific.QSPI.SlaveSelect_PullUp ? BIT_MASK_SS_PULL_UP : 0);
             data2 |= (byte)(Hardware_Specific.QSPI.SlaveSelect_PullDown ? BIT_MASK_SS_PULL_DOWN : 0);
             buf[6] |= (ushort)(data2 << 8);
-            // The saved word is ORed in last, so any bit set in it stays set whatever the fields
-            // above chose.
-            buf[6] |= Word0x06;
+            // Only the saved bits that no field above decodes are ORed in, so those fields decide
+            // their own bits.
+            buf[6] |= (ushort)(Word0x06 & ~(((BIT_MASK_BCD_DRIVE | BIT_MASK_SS_PULL_UP | BIT_MASK_SS_PULL_DOWN) << 8)
+                | BIT_MASK_GPIO_0_DRIVE | BIT_MASK_GPIO_1_DRIVE | BIT_MASK_GPIO_2_DRIVE | BIT_MASK_GPIO_3_DRIVE));
 
             // String data starts at word 14. Words 7-9 receive the length entries for the three
             // strings.
