@@ -158,12 +158,11 @@ namespace FenvaNix
         /// <returns></returns>
         public override bool ApplyTemplate(object obj)
         {
-            // The result of the base call is discarded, and this method always returns false,
-            // whatever applyTemplate reports.
-            base.ApplyTemplate(obj);
+            // The method succeeds only when both the base call and applyTemplate report success.
+            bool result = base.ApplyTemplate(obj);
             FT4232HA t = obj as FT4232HA;
-            applyTemplate(t);
-			return false;
+            result &= applyTemplate(t);
+			return result;
         }
         /// <summary>
         /// Method to store the device specific data in the display window using the control strings.
