@@ -193,13 +193,13 @@ namespace FenvaNix
         /// </summary>
         public override bool ApplyTemplate(Object obj)
         {
-            base.ApplyTemplate(obj);
+            bool result = base.ApplyTemplate(obj);
         
             FT2232HA newTemplate = obj as FT2232HA;
-            applyTemplate(newTemplate);
+            result &= applyTemplate(newTemplate);
 
-            // This always reports false, whatever the template calls returned.
-            return false;
+            // This succeeds only when both template calls report success.
+            return result;
         }
 
         /// <summary>
