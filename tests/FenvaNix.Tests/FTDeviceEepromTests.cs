@@ -72,6 +72,23 @@ namespace FenvaNix.Tests
         }
     
 
+        /// <summary>
+        /// A GPIO drive lowered and a slave-select pull cleared after the read are what the FT4222H image carries.
+        /// </summary>
+        [Fact]
+        public void FT4222H_LoweredDriveAndClearedPullAreWritten()
+        {
+            FT4222H chip = new FT4222H();
+            chip.Hardware_Specific.GPIO.GPIO0_Drive = "16mA";
+            chip.Hardware_Specific.QSPI.SlaveSelect_PullUp = true;
+            FT4222H read = new FT4222H();
+            read.ParseEEPROM(chip.DataEEPROM(false));
+
+            read.Hardware_Specific.GPIO.GPIO0_Drive = "4mA";
+            read.Hardware_Specific.QSPI.SlaveSelect_PullUp = false;
+            Assert.Equal(0, read.DataEEPROM(false)[6] & 0x1003);
+        }
+
         [Fact]
         public void NewFTDevice_SizesTheMemoryFromTheSizeCode()
         {

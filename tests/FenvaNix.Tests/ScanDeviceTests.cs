@@ -97,15 +97,20 @@ namespace FenvaNix.Tests
         [Fact]
         public void EraseDeviceLeavesItBlank()
         {
-            using (FTDIreprogrammer form = ScanWith("FT2232H | 2004 | SH4 | Chip H | 128"))
+            using (FTDIreprogrammer form = ScanWith("FT2232H | 2004 | SH4 | Chip H | 128", "FT260 | 3004 | FT260EE04 | FT260 | 50"))
             {
-                Assert.Equal(0, new ScanDevice().ProgramDevice(form.deviceList[0]));
-                Select(form, 0);
-                Click(form, "erase_Click");
+                for (int i = 0; i < 2; i++)
+                {
+                    Assert.Equal(0, new ScanDevice().ProgramDevice(form.deviceList[i]));
+                    Select(form, i);
+                    Click(form, "erase_Click");
+                }
 
-                FTDevice erased = Rescan().Single();
-                Assert.True(erased.EEPROMBlank);
-                Assert.All(erased.DeviceData, w => Assert.Equal(0xFFFF, w));
+                Assert.All(Rescan(), erased =>
+                {
+                    Assert.True(erased.EEPROMBlank);
+                    Assert.All(erased.DeviceData, w => Assert.Equal(0xFFFF, w));
+                });
             }
         }
 

@@ -207,6 +207,25 @@ namespace FenvaNix.Tests
             Assert.Equal("Acme", device.USB_String_Descriptors.Manufacturer);
         }
 
+        [Theory]
+        [InlineData(typeof(FT2232HA))]
+        [InlineData(typeof(FT4232HA))]
+        public void TemplateOfAnHAChipIsReportedApplied(Type type)
+        {
+            FTDevice same = (FTDevice)Activator.CreateInstance(type);
+            NewTemplate(same.Chip_Details.Type).isTemplate = false;     // stands for a connected chip
+
+            Call("applyTemplate", Save(same), 0);
+            Assert.Contains("The template was successfully applied.", messages.ToString());
+        }
+
+        /// <summary>The AM chip's image has its own 64 words, whatever the template it was made from held.</summary>
+        [Fact]
+        public void ChipTypeAMBuildsA64WordImage()
+        {
+            Assert.Equal(64, NewTemplate("FT232/245AM").DataEEPROM(false).Length);
+        }
+
         [Fact]
         public void SerialNumberLongerThanLimitIsRefused()
         {
