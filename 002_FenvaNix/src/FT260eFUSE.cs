@@ -1428,7 +1428,8 @@ namespace FenvaNix
 
         /// <summary>
         /// Burns the seven words into the chip's fuses through the separate programming board. It
-        /// returns 3 when no board is known and 4 when the board cannot be opened.
+        /// returns 3 when no board is known, 4 when the board cannot be opened, and the failing
+        /// status when a fuse write or a board request fails.
         /// </summary>
         public override byte ProgramDevice(FT260_NET.CALVOLOR ft260)
         {
