@@ -868,7 +868,7 @@ namespace FenvaNix
                 // The Hardware_Specific node and the two EEPROM address leaves share the same
                 // overview panel and text.
                 case "Hardware_Specific":
-                    tn.Tag = (Panels)new Panels(f.f_FT260.p_FT260,
+                    tn.Tag = new Panels(f.f_FT260.p_FT260,
                         "<b>Hardware Specific</b><p>" +
                         "<b>EEPROM Address:</b><br>Address of EEPROM<br>" +
                         "<b>EEPROM Address bits:</b><br>Width of EEPROM Addresses<br>" +
@@ -880,7 +880,7 @@ namespace FenvaNix
                         "  Once detected while in suspend mode a battery charge detection signal is provided to allow external logic to switch to charging mode as opposed to operation mode.<br>");
                     break;
                 case "EEPROM_Address":
-                    tn.Tag = (Panels)new Panels(f.f_FT260.p_FT260,
+                    tn.Tag = new Panels(f.f_FT260.p_FT260,
                         "<b>Hardware Specific</b><p>" +
                         "<b>EEPROM Address:</b><br>Address of EEPROM<br>" +
                         "<b>EEPROM Address bits:</b><br>Width of EEPROM Addresses<br>" +
@@ -892,7 +892,7 @@ namespace FenvaNix
                         "  Once detected while in suspend mode a battery charge detection signal is provided to allow external logic to switch to charging mode as opposed to operation mode.<br>");
                     break;
                 case "EEPROM_Address_bits":
-                    tn.Tag = (Panels)new Panels(f.f_FT260.p_FT260,
+                    tn.Tag = new Panels(f.f_FT260.p_FT260,
                         "<b>Hardware Specific</b><p>" +
                         "<b>EEPROM Address:</b><br>Address of EEPROM<br>" +
                         "<b>EEPROM Address bits:</b><br>Width of EEPROM Addresses<br>" +
@@ -905,7 +905,7 @@ namespace FenvaNix
                     break;
                 // Every power-setting node opens the same power panel with the same help text.
                 case "Power_Settings":
-                    tn.Tag = (Panels)new Panels(f.f_FT260.p_FT260_POWER,
+                    tn.Tag = new Panels(f.f_FT260.p_FT260_POWER,
                         "<b>Hardware Specific</b><p>" +
                         "<b>Power Settings:</b><br>Power settings for the FT260.<br>" +
                         "<b>Enable Power Saving:</b><br>Enable power saving for the FT260.<br>" +
@@ -915,7 +915,7 @@ namespace FenvaNix
                         "<b>Suspend Output Polarity:</b><br>Suspend signal polarity for the FT260.<br>");
                     break;
                 case "Enable_Power_Saving":
-                    tn.Tag = (Panels)new Panels(f.f_FT260.p_FT260_POWER,
+                    tn.Tag = new Panels(f.f_FT260.p_FT260_POWER,
                         "<b>Hardware Specific</b><p>" +
                         "<b>Power Settings:</b><br>Power settings for the FT260.<br>" +
                         "<b>Enable Power Saving:</b><br>Enable power saving for the FT260.<br>" +
@@ -925,7 +925,7 @@ namespace FenvaNix
                         "<b>Suspend Output Polarity:</b><br>Suspend signal polarity for the FT260.<br>");
                     break;
                 case "Enable_Wakeup_Interrupt":
-                    tn.Tag = (Panels)new Panels(f.f_FT260.p_FT260_POWER,
+                    tn.Tag = new Panels(f.f_FT260.p_FT260_POWER,
                         "<b>Hardware Specific</b><p>" +
                         "<b>Power Settings:</b><br>Power settings for the FT260.<br>" +
                         "<b>Enable Power Saving:</b><br>Enable power saving for the FT260.<br>" +
@@ -935,7 +935,7 @@ namespace FenvaNix
                         "<b>Suspend Output Polarity:</b><br>Suspend signal polarity for the FT260.<br>");
                     break;
                 case "Wakeup_Interrupt_Condition":
-                    tn.Tag = (Panels)new Panels(f.f_FT260.p_FT260_POWER,
+                    tn.Tag = new Panels(f.f_FT260.p_FT260_POWER,
                         "<b>Hardware Specific</b><p>" +
                         "<b>Power Settings:</b><br>Power settings for the FT260.<br>" +
                         "<b>Enable Power Saving:</b><br>Enable power saving for the FT260.<br>" +
@@ -945,7 +945,7 @@ namespace FenvaNix
                         "<b>Suspend Output Polarity:</b><br>Suspend signal polarity for the FT260.<br>");
                     break;
                 case "Wakeup_Interrupt_Width":
-                    tn.Tag = (Panels)new Panels(f.f_FT260.p_FT260_POWER,
+                    tn.Tag = new Panels(f.f_FT260.p_FT260_POWER,
                         "<b>Hardware Specific</b><p>" +
                         "<b>Power Settings:</b><br>Power settings for the FT260.<br>" +
                         "<b>Enable Power Saving:</b><br>Enable power saving for the FT260.<br>" +
@@ -955,7 +955,7 @@ namespace FenvaNix
                         "<b>Suspend Output Polarity:</b><br>Suspend signal polarity for the FT260.<br>");
                     break;
                 case "Suspend_Output_Polarity":
-                    tn.Tag = (Panels)new Panels(f.f_FT260.p_FT260_POWER,
+                    tn.Tag = new Panels(f.f_FT260.p_FT260_POWER,
                         "<b>Hardware Specific</b><p>" +
                         "<b>Power Settings:</b><br>Power settings for the FT260.<br>" +
                         "<b>Enable Power Saving:</b><br>Enable power saving for the FT260.<br>" +
@@ -967,73 +967,73 @@ namespace FenvaNix
                 // GPIO function and the lettered suspend nodes share the general GPIO panel.
                 // Per-pin nodes use their own panels further down.
                 case "GPIO":
-                    tn.Tag = (Panels)new Panels(f.f_FT260.p_FT260_GPIO,
+                    tn.Tag = new Panels(f.f_FT260.p_FT260_GPIO,
                         "<b>Hardware Specific</b><p>" +
                         "<b>GPIO Function:</b><br>Sets the GPIO pin's function." +
                         "</br><b>GPIO Suspend State:</b><br>Sets the GPIO pin behaviour as the device goes into suspend.  Possible values are 'No Change', 'Pull Low' or 'Pull High'.<br>");
                     break;
                 case "GPIO2_Function":
-                    tn.Tag = (Panels)new Panels(f.f_FT260.p_FT260_GPIO,
+                    tn.Tag = new Panels(f.f_FT260.p_FT260_GPIO,
                         "<b>Hardware Specific</b><p>" +
                         "<b>GPIO Function:</b><br>Sets the GPIO pin's function." +
                         "</br><b>GPIO Suspend State:</b><br>Sets the GPIO pin behaviour as the device goes into suspend.  Possible values are 'No Change', 'Pull Low' or 'Pull High'.<br>");
                     break;
                 case "GPIOA_Function":
-                    tn.Tag = (Panels)new Panels(f.f_FT260.p_FT260_GPIO,
+                    tn.Tag = new Panels(f.f_FT260.p_FT260_GPIO,
                         "<b>Hardware Specific</b><p>" +
                         "<b>GPIO Function:</b><br>Sets the GPIO pin's function." +
                         "</br><b>GPIO Suspend State:</b><br>Sets the GPIO pin behaviour as the device goes into suspend.  Possible values are 'No Change', 'Pull Low' or 'Pull High'.<br>");
                     break;
                 case "GPIOG_Function":
-                    tn.Tag = (Panels)new Panels(f.f_FT260.p_FT260_GPIO,
+                    tn.Tag = new Panels(f.f_FT260.p_FT260_GPIO,
                         "<b>Hardware Specific</b><p>" +
                         "<b>GPIO Function:</b><br>Sets the GPIO pin's function." +
                         "</br><b>GPIO Suspend State:</b><br>Sets the GPIO pin behaviour as the device goes into suspend.  Possible values are 'No Change', 'Pull Low' or 'Pull High'.<br>");
                     break;
                 case "GPIOA_Suspend":
-                    tn.Tag = (Panels)new Panels(f.f_FT260.p_FT260_GPIO,
+                    tn.Tag = new Panels(f.f_FT260.p_FT260_GPIO,
                         "<b>Hardware Specific</b><p>" +
                         "<b>GPIO Function:</b><br>Sets the GPIO pin's function." +
                         "</br><b>GPIO Suspend State:</b><br>Sets the GPIO pin behaviour as the device goes into suspend.  Possible values are 'No Change', 'Pull Low' or 'Pull High'.<br>");
                     break;
                 case "GPIOB_Suspend":
-                    tn.Tag = (Panels)new Panels(f.f_FT260.p_FT260_GPIO,
+                    tn.Tag = new Panels(f.f_FT260.p_FT260_GPIO,
                         "<b>Hardware Specific</b><p>" +
                         "<b>GPIO Function:</b><br>Sets the GPIO pin's function." +
                         "</br><b>GPIO Suspend State:</b><br>Sets the GPIO pin behaviour as the device goes into suspend.  Possible values are 'No Change', 'Pull Low' or 'Pull High'.<br>");
                     break;
                 case "GPIOC_Suspend":
-                    tn.Tag = (Panels)new Panels(f.f_FT260.p_FT260_GPIO,
+                    tn.Tag = new Panels(f.f_FT260.p_FT260_GPIO,
                         "<b>Hardware Specific</b><p>" +
                         "<b>GPIO Function:</b><br>Sets the GPIO pin's function." +
                         "</br><b>GPIO Suspend State:</b><br>Sets the GPIO pin behaviour as the device goes into suspend.  Possible values are 'No Change', 'Pull Low' or 'Pull High'.<br>");
                     break;
                 case "GPIOD_Suspend":
-                    tn.Tag = (Panels)new Panels(f.f_FT260.p_FT260_GPIO,
+                    tn.Tag = new Panels(f.f_FT260.p_FT260_GPIO,
                         "<b>Hardware Specific</b><p>" +
                         "<b>GPIO Function:</b><br>Sets the GPIO pin's function." +
                         "</br><b>GPIO Suspend State:</b><br>Sets the GPIO pin behaviour as the device goes into suspend.  Possible values are 'No Change', 'Pull Low' or 'Pull High'.<br>");
                     break;
                 case "GPIOE_Suspend":
-                    tn.Tag = (Panels)new Panels(f.f_FT260.p_FT260_GPIO,
+                    tn.Tag = new Panels(f.f_FT260.p_FT260_GPIO,
                         "<b>Hardware Specific</b><p>" +
                         "<b>GPIO Function:</b><br>Sets the GPIO pin's function." +
                         "</br><b>GPIO Suspend State:</b><br>Sets the GPIO pin behaviour as the device goes into suspend.  Possible values are 'No Change', 'Pull Low' or 'Pull High'.<br>");
                     break;
                 case "GPIOF_Suspend":
-                    tn.Tag = (Panels)new Panels(f.f_FT260.p_FT260_GPIO,
+                    tn.Tag = new Panels(f.f_FT260.p_FT260_GPIO,
                         "<b>Hardware Specific</b><p>" +
                         "<b>GPIO Function:</b><br>Sets the GPIO pin's function." +
                         "</br><b>GPIO Suspend State:</b><br>Sets the GPIO pin behaviour as the device goes into suspend.  Possible values are 'No Change', 'Pull Low' or 'Pull High'.<br>");
                     break;
                 case "GPIOG_Suspend":
-                    tn.Tag = (Panels)new Panels(f.f_FT260.p_FT260_GPIO,
+                    tn.Tag = new Panels(f.f_FT260.p_FT260_GPIO,
                         "<b>Hardware Specific</b><p>" +
                         "<b>GPIO Function:</b><br>Sets the GPIO pin's function." +
                         "</br><b>GPIO Suspend State:</b><br>Sets the GPIO pin behaviour as the device goes into suspend.  Possible values are 'No Change', 'Pull Low' or 'Pull High'.<br>");
                     break;
                 case "GPIOH_Suspend":
-                    tn.Tag = (Panels)new Panels(f.f_FT260.p_FT260_GPIO,
+                    tn.Tag = new Panels(f.f_FT260.p_FT260_GPIO,
                         "<b>Hardware Specific</b><p>" +
                         "<b>GPIO Function:</b><br>Sets the GPIO pin's function." +
                         "</br><b>GPIO Suspend State:</b><br>Sets the GPIO pin behaviour as the device goes into suspend.  Possible values are 'No Change', 'Pull Low' or 'Pull High'.<br>");
@@ -1041,7 +1041,7 @@ namespace FenvaNix
                 // Each numbered pin node gets its own panel, so the form shows the controls for
                 // that pin only.
                 case "GPIO0":
-                    tn.Tag = (Panels)new Panels(f.f_FT260.p_FT260_GPIOPin0,
+                    tn.Tag = new Panels(f.f_FT260.p_FT260_GPIOPin0,
                         "<b>Hardware Specific</b><p>" +
                         "<b>Drive Current:</b><br>The IO pin driving capability can be set: 4mA, 8mA, 12mA or 16mA.<br>" +
                         "<b>Slow Slew:</b><br>The slow slew function can be selected for slower output driver.<br>" +
@@ -1051,7 +1051,7 @@ namespace FenvaNix
                         "<b>Suspend State:</b><br>Sets the GPIO pin behaviour as the device goes into suspend.  Possible values are 'No Change', 'Push Low' or 'Push High'.<br>");
                     break;
                 case "GPIO1":
-                    tn.Tag = (Panels)new Panels(f.f_FT260.p_FT260_GPIOPin1,
+                    tn.Tag = new Panels(f.f_FT260.p_FT260_GPIOPin1,
                         "<b>Hardware Specific</b><p>" +
                         "<b>Drive Current:</b><br>The IO pin driving capability can be set: 4mA, 8mA, 12mA or 16mA.<br>" +
                         "<b>Slow Slew:</b><br>The slow slew function can be selected for slower output driver.<br>" +
@@ -1061,7 +1061,7 @@ namespace FenvaNix
                         "<b>Suspend State:</b><br>Sets the GPIO pin behaviour as the device goes into suspend.  Possible values are 'No Change', 'Push Low' or 'Push High'.<br>");
                     break;
                 case "GPIO2":
-                    tn.Tag = (Panels)new Panels(f.f_FT260.p_FT260_GPIOPin2,
+                    tn.Tag = new Panels(f.f_FT260.p_FT260_GPIOPin2,
                         "<b>Hardware Specific</b><p>" +
                         "<b>Drive Current:</b><br>The IO pin driving capability can be set: 4mA, 8mA, 12mA or 16mA.<br>" +
                         "<b>Slow Slew:</b><br>The slow slew function can be selected for slower output driver.<br>" +
@@ -1071,7 +1071,7 @@ namespace FenvaNix
                         "<b>Suspend State:</b><br>Sets the GPIO pin behaviour as the device goes into suspend.  Possible values are 'No Change', 'Push Low' or 'Push High'.<br>");
                     break;
                 case "GPIO3":
-                    tn.Tag = (Panels)new Panels(f.f_FT260.p_FT260_GPIOPin3,
+                    tn.Tag = new Panels(f.f_FT260.p_FT260_GPIOPin3,
                         "<b>Hardware Specific</b><p>" +
                         "<b>Drive Current:</b><br>The IO pin driving capability can be set: 4mA, 8mA, 12mA or 16mA.<br>" +
                         "<b>Slow Slew:</b><br>The slow slew function can be selected for slower output driver.<br>" +
@@ -1081,7 +1081,7 @@ namespace FenvaNix
                         "<b>Suspend State:</b><br>Sets the GPIO pin behaviour as the device goes into suspend.  Possible values are 'No Change', 'Push Low' or 'Push High'.<br>");
                     break;
                 case "GPIO4":
-                    tn.Tag = (Panels)new Panels(f.f_FT260.p_FT260_GPIOPin4,
+                    tn.Tag = new Panels(f.f_FT260.p_FT260_GPIOPin4,
                         "<b>Hardware Specific</b><p>" +
                         "<b>Drive Current:</b><br>The IO pin driving capability can be set: 4mA, 8mA, 12mA or 16mA.<br>" +
                         "<b>Slow Slew:</b><br>The slow slew function can be selected for slower output driver.<br>" +
@@ -1091,7 +1091,7 @@ namespace FenvaNix
                         "<b>Suspend State:</b><br>Sets the GPIO pin behaviour as the device goes into suspend.  Possible values are 'No Change', 'Push Low' or 'Push High'.<br>");
                     break;
                 case "GPIO5":
-                    tn.Tag = (Panels)new Panels(f.f_FT260.p_FT260_GPIOPin5,
+                    tn.Tag = new Panels(f.f_FT260.p_FT260_GPIOPin5,
                         "<b>Hardware Specific</b><p>" +
                         "<b>Drive Current:</b><br>The IO pin driving capability can be set: 4mA, 8mA, 12mA or 16mA.<br>" +
                         "<b>Slow Slew:</b><br>The slow slew function can be selected for slower output driver.<br>" +
@@ -1105,7 +1105,7 @@ namespace FenvaNix
                 case "GPIO_Drive":
                     if (xmlNode.ParentNode.Name == "GPIO0")
                     {
-                        tn.Tag = (Panels)new Panels(f.f_FT260.p_FT260_GPIOPin0,
+                        tn.Tag = new Panels(f.f_FT260.p_FT260_GPIOPin0,
                            "<b>Hardware Specific</b><p>" +
                            "<b>Drive Current:</b><br>The IO pin driving capability can be set: 4mA, 8mA, 12mA or 16mA.<br>" +
                            "<b>Slow Slew:</b><br>The slow slew function can be selected for slower output driver.<br>" +
@@ -1116,7 +1116,7 @@ namespace FenvaNix
                     }
                     if (xmlNode.ParentNode.Name == "GPIO1")
                     {
-                        tn.Tag = (Panels)new Panels(f.f_FT260.p_FT260_GPIOPin1,
+                        tn.Tag = new Panels(f.f_FT260.p_FT260_GPIOPin1,
                            "<b>Hardware Specific</b><p>" +
                            "<b>Drive Current:</b><br>The IO pin driving capability can be set: 4mA, 8mA, 12mA or 16mA.<br>" +
                            "<b>Slow Slew:</b><br>The slow slew function can be selected for slower output driver.<br>" +
@@ -1127,7 +1127,7 @@ namespace FenvaNix
                     }
                     if (xmlNode.ParentNode.Name == "GPIO2")
                     {
-                        tn.Tag = (Panels)new Panels(f.f_FT260.p_FT260_GPIOPin2,
+                        tn.Tag = new Panels(f.f_FT260.p_FT260_GPIOPin2,
                            "<b>Hardware Specific</b><p>" +
                            "<b>Drive Current:</b><br>The IO pin driving capability can be set: 4mA, 8mA, 12mA or 16mA.<br>" +
                            "<b>Slow Slew:</b><br>The slow slew function can be selected for slower output driver.<br>" +
@@ -1138,7 +1138,7 @@ namespace FenvaNix
                     }
                     if (xmlNode.ParentNode.Name == "GPIO3")
                     {
-                        tn.Tag = (Panels)new Panels(f.f_FT260.p_FT260_GPIOPin3,
+                        tn.Tag = new Panels(f.f_FT260.p_FT260_GPIOPin3,
                            "<b>Hardware Specific</b><p>" +
                            "<b>Drive Current:</b><br>The IO pin driving capability can be set: 4mA, 8mA, 12mA or 16mA.<br>" +
                            "<b>Slow Slew:</b><br>The slow slew function can be selected for slower output driver.<br>" +
@@ -1149,7 +1149,7 @@ namespace FenvaNix
                     }
                     if (xmlNode.ParentNode.Name == "GPIO4")
                     {
-                        tn.Tag = (Panels)new Panels(f.f_FT260.p_FT260_GPIOPin4,
+                        tn.Tag = new Panels(f.f_FT260.p_FT260_GPIOPin4,
                            "<b>Hardware Specific</b><p>" +
                            "<b>Drive Current:</b><br>The IO pin driving capability can be set: 4mA, 8mA, 12mA or 16mA.<br>" +
                            "<b>Slow Slew:</b><br>The slow slew function can be selected for slower output driver.<br>" +
@@ -1160,7 +1160,7 @@ namespace FenvaNix
                     }
                     if (xmlNode.ParentNode.Name == "GPIO5")
                     {
-                        tn.Tag = (Panels)new Panels(f.f_FT260.p_FT260_GPIOPin5,
+                        tn.Tag = new Panels(f.f_FT260.p_FT260_GPIOPin5,
                            "<b>Hardware Specific</b><p>" +
                            "<b>Drive Current:</b><br>The IO pin driving capability can be set: 4mA, 8mA, 12mA or 16mA.<br>" +
                            "<b>Slow Slew:</b><br>The slow slew function can be selected for slower output driver.<br>" +
@@ -1173,7 +1173,7 @@ namespace FenvaNix
                 case "GPIO_SlowSlew":
                     if (xmlNode.ParentNode.Name == "GPIO0")
                     {
-                        tn.Tag = (Panels)new Panels(f.f_FT260.p_FT260_GPIOPin0,
+                        tn.Tag = new Panels(f.f_FT260.p_FT260_GPIOPin0,
                            "<b>Hardware Specific</b><p>" +
                            "<b>Drive Current:</b><br>The IO pin driving capability can be set: 4mA, 8mA, 12mA or 16mA.<br>" +
                            "<b>Slow Slew:</b><br>The slow slew function can be selected for slower output driver.<br>" +
@@ -1184,7 +1184,7 @@ namespace FenvaNix
                     }
                     if (xmlNode.ParentNode.Name == "GPIO1")
                     {
-                        tn.Tag = (Panels)new Panels(f.f_FT260.p_FT260_GPIOPin1,
+                        tn.Tag = new Panels(f.f_FT260.p_FT260_GPIOPin1,
                            "<b>Hardware Specific</b><p>" +
                            "<b>Drive Current:</b><br>The IO pin driving capability can be set: 4mA, 8mA, 12mA or 16mA.<br>" +
                            "<b>Slow Slew:</b><br>The slow slew function can be selected for slower output driver.<br>" +
@@ -1195,7 +1195,7 @@ namespace FenvaNix
                     }
                     if (xmlNode.ParentNode.Name == "GPIO2")
                     {
-                        tn.Tag = (Panels)new Panels(f.f_FT260.p_FT260_GPIOPin2,
+                        tn.Tag = new Panels(f.f_FT260.p_FT260_GPIOPin2,
                            "<b>Hardware Specific</b><p>" +
                            "<b>Drive Current:</b><br>The IO pin driving capability can be set: 4mA, 8mA, 12mA or 16mA.<br>" +
                            "<b>Slow Slew:</b><br>The slow slew function can be selected for slower output driver.<br>" +
@@ -1206,7 +1206,7 @@ namespace FenvaNix
                     }
                     if (xmlNode.ParentNode.Name == "GPIO3")
                     {
-                        tn.Tag = (Panels)new Panels(f.f_FT260.p_FT260_GPIOPin3,
+                        tn.Tag = new Panels(f.f_FT260.p_FT260_GPIOPin3,
                            "<b>Hardware Specific</b><p>" +
                            "<b>Drive Current:</b><br>The IO pin driving capability can be set: 4mA, 8mA, 12mA or 16mA.<br>" +
                            "<b>Slow Slew:</b><br>The slow slew function can be selected for slower output driver.<br>" +
@@ -1217,7 +1217,7 @@ namespace FenvaNix
                     }
                     if (xmlNode.ParentNode.Name == "GPIO4")
                     {
-                        tn.Tag = (Panels)new Panels(f.f_FT260.p_FT260_GPIOPin4,
+                        tn.Tag = new Panels(f.f_FT260.p_FT260_GPIOPin4,
                            "<b>Hardware Specific</b><p>" +
                            "<b>Drive Current:</b><br>The IO pin driving capability can be set: 4mA, 8mA, 12mA or 16mA.<br>" +
                            "<b>Slow Slew:</b><br>The slow slew function can be selected for slower output driver.<br>" +
@@ -1228,7 +1228,7 @@ namespace FenvaNix
                     }
                     if (xmlNode.ParentNode.Name == "GPIO5")
                     {
-                        tn.Tag = (Panels)new Panels(f.f_FT260.p_FT260_GPIOPin5,
+                        tn.Tag = new Panels(f.f_FT260.p_FT260_GPIOPin5,
                            "<b>Hardware Specific</b><p>" +
                            "<b>Drive Current:</b><br>The IO pin driving capability can be set: 4mA, 8mA, 12mA or 16mA.<br>" +
                            "<b>Slow Slew:</b><br>The slow slew function can be selected for slower output driver.<br>" +
@@ -1241,7 +1241,7 @@ namespace FenvaNix
                 case "GPIO_PullDown":
                     if (xmlNode.ParentNode.Name == "GPIO0")
                     {
-                        tn.Tag = (Panels)new Panels(f.f_FT260.p_FT260_GPIOPin0,
+                        tn.Tag = new Panels(f.f_FT260.p_FT260_GPIOPin0,
                            "<b>Hardware Specific</b><p>" +
                            "<b>Drive Current:</b><br>The IO pin driving capability can be set: 4mA, 8mA, 12mA or 16mA.<br>" +
                            "<b>Slow Slew:</b><br>The slow slew function can be selected for slower output driver.<br>" +
@@ -1252,7 +1252,7 @@ namespace FenvaNix
                     }
                     if (xmlNode.ParentNode.Name == "GPIO1")
                     {
-                        tn.Tag = (Panels)new Panels(f.f_FT260.p_FT260_GPIOPin1,
+                        tn.Tag = new Panels(f.f_FT260.p_FT260_GPIOPin1,
                            "<b>Hardware Specific</b><p>" +
                            "<b>Drive Current:</b><br>The IO pin driving capability can be set: 4mA, 8mA, 12mA or 16mA.<br>" +
                            "<b>Slow Slew:</b><br>The slow slew function can be selected for slower output driver.<br>" +
@@ -1263,7 +1263,7 @@ namespace FenvaNix
                     }
                     if (xmlNode.ParentNode.Name == "GPIO2")
                     {
-                        tn.Tag = (Panels)new Panels(f.f_FT260.p_FT260_GPIOPin2,
+                        tn.Tag = new Panels(f.f_FT260.p_FT260_GPIOPin2,
                            "<b>Hardware Specific</b><p>" +
                            "<b>Drive Current:</b><br>The IO pin driving capability can be set: 4mA, 8mA, 12mA or 16mA.<br>" +
                            "<b>Slow Slew:</b><br>The slow slew function can be selected for slower output driver.<br>" +
@@ -1274,7 +1274,7 @@ namespace FenvaNix
                     }
                     if (xmlNode.ParentNode.Name == "GPIO3")
                     {
-                        tn.Tag = (Panels)new Panels(f.f_FT260.p_FT260_GPIOPin3,
+                        tn.Tag = new Panels(f.f_FT260.p_FT260_GPIOPin3,
                            "<b>Hardware Specific</b><p>" +
                            "<b>Drive Current:</b><br>The IO pin driving capability can be set: 4mA, 8mA, 12mA or 16mA.<br>" +
                            "<b>Slow Slew:</b><br>The slow slew function can be selected for slower output driver.<br>" +
@@ -1285,7 +1285,7 @@ namespace FenvaNix
                     }
                     if (xmlNode.ParentNode.Name == "GPIO4")
                     {
-                        tn.Tag = (Panels)new Panels(f.f_FT260.p_FT260_GPIOPin4,
+                        tn.Tag = new Panels(f.f_FT260.p_FT260_GPIOPin4,
                            "<b>Hardware Specific</b><p>" +
                            "<b>Drive Current:</b><br>The IO pin driving capability can be set: 4mA, 8mA, 12mA or 16mA.<br>" +
                            "<b>Slow Slew:</b><br>The slow slew function can be selected for slower output driver.<br>" +
@@ -1296,7 +1296,7 @@ namespace FenvaNix
                     }
                     if (xmlNode.ParentNode.Name == "GPIO5")
                     {
-                        tn.Tag = (Panels)new Panels(f.f_FT260.p_FT260_GPIOPin5,
+                        tn.Tag = new Panels(f.f_FT260.p_FT260_GPIOPin5,
                            "<b>Hardware Specific</b><p>" +
                            "<b>Drive Current:</b><br>The IO pin driving capability can be set: 4mA, 8mA, 12mA or 16mA.<br>" +
                            "<b>Slow Slew:</b><br>The slow slew function can be selected for slower output driver.<br>" +
@@ -1309,7 +1309,7 @@ namespace FenvaNix
                 case "GPIO_PullUp":
                     if (xmlNode.ParentNode.Name == "GPIO0")
                     {
-                        tn.Tag = (Panels)new Panels(f.f_FT260.p_FT260_GPIOPin0,
+                        tn.Tag = new Panels(f.f_FT260.p_FT260_GPIOPin0,
                            "<b>Hardware Specific</b><p>" +
                            "<b>Drive Current:</b><br>The IO pin driving capability can be set: 4mA, 8mA, 12mA or 16mA.<br>" +
                            "<b>Slow Slew:</b><br>The slow slew function can be selected for slower output driver.<br>" +
@@ -1320,7 +1320,7 @@ namespace FenvaNix
                     }
                     if (xmlNode.ParentNode.Name == "GPIO1")
                     {
-                        tn.Tag = (Panels)new Panels(f.f_FT260.p_FT260_GPIOPin1,
+                        tn.Tag = new Panels(f.f_FT260.p_FT260_GPIOPin1,
                            "<b>Hardware Specific</b><p>" +
                            "<b>Drive Current:</b><br>The IO pin driving capability can be set: 4mA, 8mA, 12mA or 16mA.<br>" +
                            "<b>Slow Slew:</b><br>The slow slew function can be selected for slower output driver.<br>" +
@@ -1331,7 +1331,7 @@ namespace FenvaNix
                     }
                     if (xmlNode.ParentNode.Name == "GPIO2")
                     {
-                        tn.Tag = (Panels)new Panels(f.f_FT260.p_FT260_GPIOPin2,
+                        tn.Tag = new Panels(f.f_FT260.p_FT260_GPIOPin2,
                            "<b>Hardware Specific</b><p>" +
                            "<b>Drive Current:</b><br>The IO pin driving capability can be set: 4mA, 8mA, 12mA or 16mA.<br>" +
                            "<b>Slow Slew:</b><br>The slow slew function can be selected for slower output driver.<br>" +
@@ -1342,7 +1342,7 @@ namespace FenvaNix
                     }
                     if (xmlNode.ParentNode.Name == "GPIO3")
                     {
-                        tn.Tag = (Panels)new Panels(f.f_FT260.p_FT260_GPIOPin3,
+                        tn.Tag = new Panels(f.f_FT260.p_FT260_GPIOPin3,
                            "<b>Hardware Specific</b><p>" +
                            "<b>Drive Current:</b><br>The IO pin driving capability can be set: 4mA, 8mA, 12mA or 16mA.<br>" +
                            "<b>Slow Slew:</b><br>The slow slew function can be selected for slower output driver.<br>" +
@@ -1353,7 +1353,7 @@ namespace FenvaNix
                     }
                     if (xmlNode.ParentNode.Name == "GPIO4")
                     {
-                        tn.Tag = (Panels)new Panels(f.f_FT260.p_FT260_GPIOPin4,
+                        tn.Tag = new Panels(f.f_FT260.p_FT260_GPIOPin4,
                            "<b>Hardware Specific</b><p>" +
                            "<b>Drive Current:</b><br>The IO pin driving capability can be set: 4mA, 8mA, 12mA or 16mA.<br>" +
                            "<b>Slow Slew:</b><br>The slow slew function can be selected for slower output driver.<br>" +
@@ -1364,7 +1364,7 @@ namespace FenvaNix
                     }
                     if (xmlNode.ParentNode.Name == "GPIO5")
                     {
-                        tn.Tag = (Panels)new Panels(f.f_FT260.p_FT260_GPIOPin5,
+                        tn.Tag = new Panels(f.f_FT260.p_FT260_GPIOPin5,
                            "<b>Hardware Specific</b><p>" +
                            "<b>Drive Current:</b><br>The IO pin driving capability can be set: 4mA, 8mA, 12mA or 16mA.<br>" +
                            "<b>Slow Slew:</b><br>The slow slew function can be selected for slower output driver.<br>" +
@@ -1377,7 +1377,7 @@ namespace FenvaNix
                 case "GPIO_OpenDrain":
                     if (xmlNode.ParentNode.Name == "GPIO0")
                     {
-                        tn.Tag = (Panels)new Panels(f.f_FT260.p_FT260_GPIOPin0,
+                        tn.Tag = new Panels(f.f_FT260.p_FT260_GPIOPin0,
                            "<b>Hardware Specific</b><p>" +
                            "<b>Drive Current:</b><br>The IO pin driving capability can be set: 4mA, 8mA, 12mA or 16mA.<br>" +
                            "<b>Slow Slew:</b><br>The slow slew function can be selected for slower output driver.<br>" +
@@ -1388,7 +1388,7 @@ namespace FenvaNix
                     }
                     if (xmlNode.ParentNode.Name == "GPIO1")
                     {
-                        tn.Tag = (Panels)new Panels(f.f_FT260.p_FT260_GPIOPin1,
+                        tn.Tag = new Panels(f.f_FT260.p_FT260_GPIOPin1,
                            "<b>Hardware Specific</b><p>" +
                            "<b>Drive Current:</b><br>The IO pin driving capability can be set: 4mA, 8mA, 12mA or 16mA.<br>" +
                            "<b>Slow Slew:</b><br>The slow slew function can be selected for slower output driver.<br>" +
@@ -1399,7 +1399,7 @@ namespace FenvaNix
                     }
                     if (xmlNode.ParentNode.Name == "GPIO2")
                     {
-                        tn.Tag = (Panels)new Panels(f.f_FT260.p_FT260_GPIOPin2,
+                        tn.Tag = new Panels(f.f_FT260.p_FT260_GPIOPin2,
                            "<b>Hardware Specific</b><p>" +
                            "<b>Drive Current:</b><br>The IO pin driving capability can be set: 4mA, 8mA, 12mA or 16mA.<br>" +
                            "<b>Slow Slew:</b><br>The slow slew function can be selected for slower output driver.<br>" +
@@ -1410,7 +1410,7 @@ namespace FenvaNix
                     }
                     if (xmlNode.ParentNode.Name == "GPIO3")
                     {
-                        tn.Tag = (Panels)new Panels(f.f_FT260.p_FT260_GPIOPin3,
+                        tn.Tag = new Panels(f.f_FT260.p_FT260_GPIOPin3,
                            "<b>Hardware Specific</b><p>" +
                            "<b>Drive Current:</b><br>The IO pin driving capability can be set: 4mA, 8mA, 12mA or 16mA.<br>" +
                            "<b>Slow Slew:</b><br>The slow slew function can be selected for slower output driver.<br>" +
@@ -1421,7 +1421,7 @@ namespace FenvaNix
                     }
                     if (xmlNode.ParentNode.Name == "GPIO4")
                     {
-                        tn.Tag = (Panels)new Panels(f.f_FT260.p_FT260_GPIOPin4,
+                        tn.Tag = new Panels(f.f_FT260.p_FT260_GPIOPin4,
                            "<b>Hardware Specific</b><p>" +
                            "<b>Drive Current:</b><br>The IO pin driving capability can be set: 4mA, 8mA, 12mA or 16mA.<br>" +
                            "<b>Slow Slew:</b><br>The slow slew function can be selected for slower output driver.<br>" +
@@ -1432,7 +1432,7 @@ namespace FenvaNix
                     }
                     if (xmlNode.ParentNode.Name == "GPIO5")
                     {
-                        tn.Tag = (Panels)new Panels(f.f_FT260.p_FT260_GPIOPin5,
+                        tn.Tag = new Panels(f.f_FT260.p_FT260_GPIOPin5,
                            "<b>Hardware Specific</b><p>" +
                            "<b>Drive Current:</b><br>The IO pin driving capability can be set: 4mA, 8mA, 12mA or 16mA.<br>" +
                            "<b>Slow Slew:</b><br>The slow slew function can be selected for slower output driver.<br>" +
@@ -1445,7 +1445,7 @@ namespace FenvaNix
                 case "GPIO_Suspend":
                     if (xmlNode.ParentNode.Name == "GPIO0")
                     {
-                        tn.Tag = (Panels)new Panels(f.f_FT260.p_FT260_GPIOPin0,
+                        tn.Tag = new Panels(f.f_FT260.p_FT260_GPIOPin0,
                            "<b>Hardware Specific</b><p>" +
                            "<b>Drive Current:</b><br>The IO pin driving capability can be set: 4mA, 8mA, 12mA or 16mA.<br>" +
                            "<b>Slow Slew:</b><br>The slow slew function can be selected for slower output driver.<br>" +
@@ -1456,7 +1456,7 @@ namespace FenvaNix
                     }
                     if (xmlNode.ParentNode.Name == "GPIO1")
                     {
-                        tn.Tag = (Panels)new Panels(f.f_FT260.p_FT260_GPIOPin1,
+                        tn.Tag = new Panels(f.f_FT260.p_FT260_GPIOPin1,
                            "<b>Hardware Specific</b><p>" +
                            "<b>Drive Current:</b><br>The IO pin driving capability can be set: 4mA, 8mA, 12mA or 16mA.<br>" +
                            "<b>Slow Slew:</b><br>The slow slew function can be selected for slower output driver.<br>" +
@@ -1467,7 +1467,7 @@ namespace FenvaNix
                     }
                     if (xmlNode.ParentNode.Name == "GPIO2")
                     {
-                        tn.Tag = (Panels)new Panels(f.f_FT260.p_FT260_GPIOPin2,
+                        tn.Tag = new Panels(f.f_FT260.p_FT260_GPIOPin2,
                            "<b>Hardware Specific</b><p>" +
                            "<b>Drive Current:</b><br>The IO pin driving capability can be set: 4mA, 8mA, 12mA or 16mA.<br>" +
                            "<b>Slow Slew:</b><br>The slow slew function can be selected for slower output driver.<br>" +
@@ -1478,7 +1478,7 @@ namespace FenvaNix
                     }
                     if (xmlNode.ParentNode.Name == "GPIO3")
                     {
-                        tn.Tag = (Panels)new Panels(f.f_FT260.p_FT260_GPIOPin3,
+                        tn.Tag = new Panels(f.f_FT260.p_FT260_GPIOPin3,
                            "<b>Hardware Specific</b><p>" +
                            "<b>Drive Current:</b><br>The IO pin driving capability can be set: 4mA, 8mA, 12mA or 16mA.<br>" +
                            "<b>Slow Slew:</b><br>The slow slew function can be selected for slower output driver.<br>" +
@@ -1489,7 +1489,7 @@ namespace FenvaNix
                     }
                     if (xmlNode.ParentNode.Name == "GPIO4")
                     {
-                        tn.Tag = (Panels)new Panels(f.f_FT260.p_FT260_GPIOPin4,
+                        tn.Tag = new Panels(f.f_FT260.p_FT260_GPIOPin4,
                            "<b>Hardware Specific</b><p>" +
                            "<b>Drive Current:</b><br>The IO pin driving capability can be set: 4mA, 8mA, 12mA or 16mA.<br>" +
                            "<b>Slow Slew:</b><br>The slow slew function can be selected for slower output driver.<br>" +
@@ -1500,7 +1500,7 @@ namespace FenvaNix
                     }
                     if (xmlNode.ParentNode.Name == "GPIO5")
                     {
-                        tn.Tag = (Panels)new Panels(f.f_FT260.p_FT260_GPIOPin5,
+                        tn.Tag = new Panels(f.f_FT260.p_FT260_GPIOPin5,
                            "<b>Hardware Specific</b><p>" +
                            "<b>Drive Current:</b><br>The IO pin driving capability can be set: 4mA, 8mA, 12mA or 16mA.<br>" +
                            "<b>Slow Slew:</b><br>The slow slew function can be selected for slower output driver.<br>" +
@@ -1511,7 +1511,7 @@ namespace FenvaNix
                     }
                     break;
                 case "HID_over_I2C":
-                    tn.Tag = (Panels)new Panels(f.f_FT260.p_FT260_HIDOVERI2C,
+                    tn.Tag = new Panels(f.f_FT260.p_FT260_HIDOVERI2C,
                         "<b>Hardware Specific</b><p>" +
                         "<b>HID_over_I2C:</b><br>HID over I2C settings.<br>" +
                         "<b>I2C_Slave_Address:</b><br>HID over I2C Address<br>" +
@@ -1524,7 +1524,7 @@ namespace FenvaNix
                         "<b>Interface_Protocol:</b><br>HID over I2C Interface Protocol<br>");
                     break;
                 case "I2C_Slave_Address":
-                    tn.Tag = (Panels)new Panels(f.f_FT260.p_FT260_HIDOVERI2C,
+                    tn.Tag = new Panels(f.f_FT260.p_FT260_HIDOVERI2C,
                         "<b>Hardware Specific</b><p>" +
                         "<b>HID_over_I2C:</b><br>HID over I2C settings.<br>" +
                         "<b>I2C_Slave_Address:</b><br>HID over I2C Address<br>" +
@@ -1537,7 +1537,7 @@ namespace FenvaNix
                         "<b>Interface_Protocol:</b><br>HID over I2C Interface Protocol<br>");
                     break;
                 case "EEPROM_Descriptor_Offset":
-                    tn.Tag = (Panels)new Panels(f.f_FT260.p_FT260_HIDOVERI2C,
+                    tn.Tag = new Panels(f.f_FT260.p_FT260_HIDOVERI2C,
                         "<b>Hardware Specific</b><p>" +
                         "<b>HID_over_I2C:</b><br>HID over I2C settings.<br>" +
                         "<b>I2C_Slave_Address:</b><br>HID over I2C Address<br>" +
@@ -1550,7 +1550,7 @@ namespace FenvaNix
                         "<b>Interface_Protocol:</b><br>HID over I2C Interface Protocol<br>");
                     break;
                 case "I2C_Interrupt":
-                    tn.Tag = (Panels)new Panels(f.f_FT260.p_FT260_HIDOVERI2C,
+                    tn.Tag = new Panels(f.f_FT260.p_FT260_HIDOVERI2C,
                         "<b>Hardware Specific</b><p>" +
                         "<b>HID_over_I2C:</b><br>HID over I2C settings.<br>" +
                         "<b>I2C_Slave_Address:</b><br>HID over I2C Address<br>" +
@@ -1563,7 +1563,7 @@ namespace FenvaNix
                         "<b>Interface_Protocol:</b><br>HID over I2C Interface Protocol<br>");
                     break;
                 case "Power_Support":
-                    tn.Tag = (Panels)new Panels(f.f_FT260.p_FT260_HIDOVERI2C,
+                    tn.Tag = new Panels(f.f_FT260.p_FT260_HIDOVERI2C,
                         "<b>Hardware Specific</b><p>" +
                         "<b>HID_over_I2C:</b><br>HID over I2C settings.<br>" +
                         "<b>I2C_Slave_Address:</b><br>HID over I2C Address<br>" +
@@ -1576,7 +1576,7 @@ namespace FenvaNix
                         "<b>Interface_Protocol:</b><br>HID over I2C Interface Protocol<br>");
                     break;
                 case "Idle_Support":
-                    tn.Tag = (Panels)new Panels(f.f_FT260.p_FT260_HIDOVERI2C,
+                    tn.Tag = new Panels(f.f_FT260.p_FT260_HIDOVERI2C,
                         "<b>Hardware Specific</b><p>" +
                         "<b>HID_over_I2C:</b><br>HID over I2C settings.<br>" +
                         "<b>I2C_Slave_Address:</b><br>HID over I2C Address<br>" +
@@ -1589,7 +1589,7 @@ namespace FenvaNix
                         "<b>Interface_Protocol:</b><br>HID over I2C Interface Protocol<br>");
                     break;
                 case "Protocol_Support":
-                    tn.Tag = (Panels)new Panels(f.f_FT260.p_FT260_HIDOVERI2C,
+                    tn.Tag = new Panels(f.f_FT260.p_FT260_HIDOVERI2C,
                         "<b>Hardware Specific</b><p>" +
                         "<b>HID_over_I2C:</b><br>HID over I2C settings.<br>" +
                         "<b>I2C_Slave_Address:</b><br>HID over I2C Address<br>" +
@@ -1602,7 +1602,7 @@ namespace FenvaNix
                         "<b>Interface_Protocol:</b><br>HID over I2C Interface Protocol<br>");
                     break;
                 case "Interface_Subclass":
-                    tn.Tag = (Panels)new Panels(f.f_FT260.p_FT260_HIDOVERI2C,
+                    tn.Tag = new Panels(f.f_FT260.p_FT260_HIDOVERI2C,
                         "<b>Hardware Specific</b><p>" +
                         "<b>HID_over_I2C:</b><br>HID over I2C settings.<br>" +
                         "<b>I2C_Slave_Address:</b><br>HID over I2C Address<br>" +
@@ -1615,7 +1615,7 @@ namespace FenvaNix
                         "<b>Interface_Protocol:</b><br>HID over I2C Interface Protocol<br>");
                     break;
                 case "Interface_Protocol":
-                    tn.Tag = (Panels)new Panels(f.f_FT260.p_FT260_HIDOVERI2C,
+                    tn.Tag = new Panels(f.f_FT260.p_FT260_HIDOVERI2C,
                         "<b>Hardware Specific</b><p>" +
                         "<b>HID_over_I2C:</b><br>HID over I2C settings.<br>" +
                         "<b>I2C_Slave_Address:</b><br>HID over I2C Address<br>" +
@@ -1629,7 +1629,7 @@ namespace FenvaNix
                     break;
                 // All UART leaves open the single UART panel with the same help text.
                 case "UART":
-                    tn.Tag = (Panels)new Panels(f.f_FT260.p_FT260_UART,
+                    tn.Tag = new Panels(f.f_FT260.p_FT260_UART,
                         "<b>Hardware Specific</b><p>" +
                         "<b>Drive Current:</b><br>The IO pin driving capability can be set: 4mA, 8mA, 12mA or 16mA.<br>" +
                         "<b>Slow Slew:</b><br>The slow slew function can be selected for slower output driver.<br>" +
@@ -1639,7 +1639,7 @@ namespace FenvaNix
                         "<b>Wakeup Type:</b><br>RI transition type to force a wakeup event.<br>");
                     break;
                 case "TXD_Drive":
-                    tn.Tag = (Panels)new Panels(f.f_FT260.p_FT260_UART,
+                    tn.Tag = new Panels(f.f_FT260.p_FT260_UART,
                         "<b>Hardware Specific</b><p>" +
                         "<b>Drive Current:</b><br>The IO pin driving capability can be set: 4mA, 8mA, 12mA or 16mA.<br>" +
                         "<b>Slow Slew:</b><br>The slow slew function can be selected for slower output driver.<br>" +
@@ -1649,7 +1649,7 @@ namespace FenvaNix
                         "<b>Wakeup Type:</b><br>RI transition type to force a wakeup event.<br>");
                     break;
                 case "RXD_Drive":
-                    tn.Tag = (Panels)new Panels(f.f_FT260.p_FT260_UART,
+                    tn.Tag = new Panels(f.f_FT260.p_FT260_UART,
                         "<b>Hardware Specific</b><p>" +
                         "<b>Drive Current:</b><br>The IO pin driving capability can be set: 4mA, 8mA, 12mA or 16mA.<br>" +
                         "<b>Slow Slew:</b><br>The slow slew function can be selected for slower output driver.<br>" +
@@ -1659,7 +1659,7 @@ namespace FenvaNix
                         "<b>Wakeup Type:</b><br>RI transition type to force a wakeup event.<br>");
                     break;
                 case "CTS_Drive":
-                    tn.Tag = (Panels)new Panels(f.f_FT260.p_FT260_UART,
+                    tn.Tag = new Panels(f.f_FT260.p_FT260_UART,
                         "<b>Hardware Specific</b><p>" +
                         "<b>Drive Current:</b><br>The IO pin driving capability can be set: 4mA, 8mA, 12mA or 16mA.<br>" +
                         "<b>Slow Slew:</b><br>The slow slew function can be selected for slower output driver.<br>" +
@@ -1669,7 +1669,7 @@ namespace FenvaNix
                         "<b>Wakeup Type:</b><br>RI transition type to force a wakeup event.<br>");
                     break;
                 case "RTS_Drive":
-                    tn.Tag = (Panels)new Panels(f.f_FT260.p_FT260_UART,
+                    tn.Tag = new Panels(f.f_FT260.p_FT260_UART,
                         "<b>Hardware Specific</b><p>" +
                         "<b>Drive Current:</b><br>The IO pin driving capability can be set: 4mA, 8mA, 12mA or 16mA.<br>" +
                         "<b>Slow Slew:</b><br>The slow slew function can be selected for slower output driver.<br>" +
@@ -1679,7 +1679,7 @@ namespace FenvaNix
                         "<b>Wakeup Type:</b><br>RI transition type to force a wakeup event.<br>");
                     break;
                 case "DSR_Drive":
-                    tn.Tag = (Panels)new Panels(f.f_FT260.p_FT260_UART,
+                    tn.Tag = new Panels(f.f_FT260.p_FT260_UART,
                         "<b>Hardware Specific</b><p>" +
                         "<b>Drive Current:</b><br>The IO pin driving capability can be set: 4mA, 8mA, 12mA or 16mA.<br>" +
                         "<b>Slow Slew:</b><br>The slow slew function can be selected for slower output driver.<br>" +
@@ -1689,7 +1689,7 @@ namespace FenvaNix
                         "<b>Wakeup Type:</b><br>RI transition type to force a wakeup event.<br>");
                     break;
                 case "DTR_Drive":
-                    tn.Tag = (Panels)new Panels(f.f_FT260.p_FT260_UART,
+                    tn.Tag = new Panels(f.f_FT260.p_FT260_UART,
                         "<b>Hardware Specific</b><p>" +
                         "<b>Drive Current:</b><br>The IO pin driving capability can be set: 4mA, 8mA, 12mA or 16mA.<br>" +
                         "<b>Slow Slew:</b><br>The slow slew function can be selected for slower output driver.<br>" +
@@ -1699,7 +1699,7 @@ namespace FenvaNix
                         "<b>Wakeup Type:</b><br>RI transition type to force a wakeup event.<br>");
                     break;
                 case "TX_Active_Drive":
-                    tn.Tag = (Panels)new Panels(f.f_FT260.p_FT260_UART,
+                    tn.Tag = new Panels(f.f_FT260.p_FT260_UART,
                         "<b>Hardware Specific</b><p>" +
                         "<b>Drive Current:</b><br>The IO pin driving capability can be set: 4mA, 8mA, 12mA or 16mA.<br>" +
                         "<b>Slow Slew:</b><br>The slow slew function can be selected for slower output driver.<br>" +
@@ -1709,7 +1709,7 @@ namespace FenvaNix
                         "<b>Wakeup Type:</b><br>RI transition type to force a wakeup event.<br>");
                     break;
                 case "TXD_SlowSlew":
-                    tn.Tag = (Panels)new Panels(f.f_FT260.p_FT260_UART,
+                    tn.Tag = new Panels(f.f_FT260.p_FT260_UART,
                         "<b>Hardware Specific</b><p>" +
                         "<b>Drive Current:</b><br>The IO pin driving capability can be set: 4mA, 8mA, 12mA or 16mA.<br>" +
                         "<b>Slow Slew:</b><br>The slow slew function can be selected for slower output driver.<br>" +
@@ -1719,7 +1719,7 @@ namespace FenvaNix
                         "<b>Wakeup Type:</b><br>RI transition type to force a wakeup event.<br>");
                     break;
                 case "RXD_SlowSlew":
-                    tn.Tag = (Panels)new Panels(f.f_FT260.p_FT260_UART,
+                    tn.Tag = new Panels(f.f_FT260.p_FT260_UART,
                         "<b>Hardware Specific</b><p>" +
                         "<b>Drive Current:</b><br>The IO pin driving capability can be set: 4mA, 8mA, 12mA or 16mA.<br>" +
                         "<b>Slow Slew:</b><br>The slow slew function can be selected for slower output driver.<br>" +
@@ -1729,7 +1729,7 @@ namespace FenvaNix
                         "<b>Wakeup Type:</b><br>RI transition type to force a wakeup event.<br>");
                     break;
                 case "CTS_SlowSlew":
-                    tn.Tag = (Panels)new Panels(f.f_FT260.p_FT260_UART,
+                    tn.Tag = new Panels(f.f_FT260.p_FT260_UART,
                         "<b>Hardware Specific</b><p>" +
                         "<b>Drive Current:</b><br>The IO pin driving capability can be set: 4mA, 8mA, 12mA or 16mA.<br>" +
                         "<b>Slow Slew:</b><br>The slow slew function can be selected for slower output driver.<br>" +
@@ -1739,7 +1739,7 @@ namespace FenvaNix
                         "<b>Wakeup Type:</b><br>RI transition type to force a wakeup event.<br>");
                     break;
                 case "RTS_SlowSlew":
-                    tn.Tag = (Panels)new Panels(f.f_FT260.p_FT260_UART,
+                    tn.Tag = new Panels(f.f_FT260.p_FT260_UART,
                         "<b>Hardware Specific</b><p>" +
                         "<b>Drive Current:</b><br>The IO pin driving capability can be set: 4mA, 8mA, 12mA or 16mA.<br>" +
                         "<b>Slow Slew:</b><br>The slow slew function can be selected for slower output driver.<br>" +
@@ -1749,7 +1749,7 @@ namespace FenvaNix
                         "<b>Wakeup Type:</b><br>RI transition type to force a wakeup event.<br>");
                     break;
                 case "DSR_WeakPullup":
-                    tn.Tag = (Panels)new Panels(f.f_FT260.p_FT260_UART,
+                    tn.Tag = new Panels(f.f_FT260.p_FT260_UART,
                         "<b>Hardware Specific</b><p>" +
                         "<b>Drive Current:</b><br>The IO pin driving capability can be set: 4mA, 8mA, 12mA or 16mA.<br>" +
                         "<b>Slow Slew:</b><br>The slow slew function can be selected for slower output driver.<br>" +
@@ -1759,7 +1759,7 @@ namespace FenvaNix
                         "<b>Wakeup Type:</b><br>RI transition type to force a wakeup event.<br>");
                     break;
                 case "DSR_WeakPulldown":
-                    tn.Tag = (Panels)new Panels(f.f_FT260.p_FT260_UART,
+                    tn.Tag = new Panels(f.f_FT260.p_FT260_UART,
                         "<b>Hardware Specific</b><p>" +
                         "<b>Drive Current:</b><br>The IO pin driving capability can be set: 4mA, 8mA, 12mA or 16mA.<br>" +
                         "<b>Slow Slew:</b><br>The slow slew function can be selected for slower output driver.<br>" +
@@ -1769,7 +1769,7 @@ namespace FenvaNix
                         "<b>Wakeup Type:</b><br>RI transition type to force a wakeup event.<br>");
                     break;
                 case "RXD_Pullup":
-                    tn.Tag = (Panels)new Panels(f.f_FT260.p_FT260_UART,
+                    tn.Tag = new Panels(f.f_FT260.p_FT260_UART,
                         "<b>Hardware Specific</b><p>" +
                         "<b>Drive Current:</b><br>The IO pin driving capability can be set: 4mA, 8mA, 12mA or 16mA.<br>" +
                         "<b>Slow Slew:</b><br>The slow slew function can be selected for slower output driver.<br>" +
@@ -1779,7 +1779,7 @@ namespace FenvaNix
                         "<b>Wakeup Type:</b><br>RI transition type to force a wakeup event.<br>");
                     break;
                 case "DTR_SlowSlew":
-                    tn.Tag = (Panels)new Panels(f.f_FT260.p_FT260_UART,
+                    tn.Tag = new Panels(f.f_FT260.p_FT260_UART,
                         "<b>Hardware Specific</b><p>" +
                         "<b>Drive Current:</b><br>The IO pin driving capability can be set: 4mA, 8mA, 12mA or 16mA.<br>" +
                         "<b>Slow Slew:</b><br>The slow slew function can be selected for slower output driver.<br>" +
@@ -1789,7 +1789,7 @@ namespace FenvaNix
                         "<b>Wakeup Type:</b><br>RI transition type to force a wakeup event.<br>");
                     break;
                 case "TX_Active_SlowSlew":
-                    tn.Tag = (Panels)new Panels(f.f_FT260.p_FT260_UART,
+                    tn.Tag = new Panels(f.f_FT260.p_FT260_UART,
                         "<b>Hardware Specific</b><p>" +
                         "<b>Drive Current:</b><br>The IO pin driving capability can be set: 4mA, 8mA, 12mA or 16mA.<br>" +
                         "<b>Slow Slew:</b><br>The slow slew function can be selected for slower output driver.<br>" +
@@ -1799,7 +1799,7 @@ namespace FenvaNix
                         "<b>Wakeup Type:</b><br>RI transition type to force a wakeup event.<br>");
                     break;
                 case "RI_Wakeup_Enable":
-                    tn.Tag = (Panels)new Panels(f.f_FT260.p_FT260_UART,
+                    tn.Tag = new Panels(f.f_FT260.p_FT260_UART,
                         "<b>Hardware Specific</b><p>" +
                         "<b>Drive Current:</b><br>The IO pin driving capability can be set: 4mA, 8mA, 12mA or 16mA.<br>" +
                         "<b>Slow Slew:</b><br>The slow slew function can be selected for slower output driver.<br>" +
@@ -1809,7 +1809,7 @@ namespace FenvaNix
                         "<b>Wakeup Type:</b><br>RI transition type to force a wakeup event.<br>");
                     break;
                 case "RI_Wakeup_Type":
-                    tn.Tag = (Panels)new Panels(f.f_FT260.p_FT260_UART,
+                    tn.Tag = new Panels(f.f_FT260.p_FT260_UART,
                         "<b>Hardware Specific</b><p>" +
                         "<b>Drive Current:</b><br>The IO pin driving capability can be set: 4mA, 8mA, 12mA or 16mA.<br>" +
                         "<b>Slow Slew:</b><br>The slow slew function can be selected for slower output driver.<br>" +
@@ -1820,21 +1820,21 @@ namespace FenvaNix
                     break;
                 // The battery charge detect node and its two leaves share one panel.
                 case "Battery_Charge_Detect":
-                    tn.Tag = (Panels)new Panels(f.f_FT260.p_FT260_BCD,
+                    tn.Tag = new Panels(f.f_FT260.p_FT260_BCD,
                         "<b>Hardware Specific</b><p>" +
                         "<b>BCD Disable:</b><br>Battery Charge Detect Disable, with this set the battery charge detect feature will be disabled.<br>" +
                         "<b>Output Active Low</b><br>With this set the battery charge detect pin with be set as active low, otherwise it will be active high.<br>" +
                         "<b>Drive</b><br>The drive strength for the battery charge detect pin.<br>");
                     break;
                 case "BCD_OutputActiveLow":
-                    tn.Tag = (Panels)new Panels(f.f_FT260.p_FT260_BCD,
+                    tn.Tag = new Panels(f.f_FT260.p_FT260_BCD,
                         "<b>Hardware Specific</b><p>" +
                         "<b>BCD Disable:</b><br>Battery Charge Detect Disable, with this set the battery charge detect feature will be disabled.<br>" +
                         "<b>Output Active Low</b><br>With this set the battery charge detect pin with be set as active low, otherwise it will be active high.<br>" +
                         "<b>Drive</b><br>The drive strength for the battery charge detect pin.<br>");
                     break;
                 case "BCD_Drive":
-                    tn.Tag = (Panels)new Panels(f.f_FT260.p_FT260_BCD,
+                    tn.Tag = new Panels(f.f_FT260.p_FT260_BCD,
                         "<b>Hardware Specific</b><p>" +
                         "<b>BCD Disable:</b><br>Battery Charge Detect Disable, with this set the battery charge detect feature will be disabled.<br>" +
                         "<b>Output Active Low</b><br>With this set the battery charge detect pin with be set as active low, otherwise it will be active high.<br>" +
@@ -1856,11 +1856,11 @@ namespace FenvaNix
             Hardware_Specific.EEPROM_Address_bits = EEPROM_WIDTH[1];
             // Word 0 holds 'E' in the low byte as DataEEPROM writes it. The high byte 0x32 means
             // 16-bit addressing and 0x31 means 8-bit.
-            if (dataRead[0] == (UInt16)(0x3245))
+            if (dataRead[0] == 0x3245)
             {
                 Hardware_Specific.EEPROM_Address_bits = EEPROM_WIDTH[2];
             }
-            else if (dataRead[0] == (UInt16)(0x3145))
+            else if (dataRead[0] == 0x3145)
             {
                 Hardware_Specific.EEPROM_Address_bits = EEPROM_WIDTH[1];
             }
@@ -1873,13 +1873,13 @@ namespace FenvaNix
             }
             // Words 5 and 6 must hold "FT" and "DI" low byte first, exactly as DataEEPROM writes
             // them at 1887-1888.
-            if ((dataRead[5] & 0xff) != (UInt16)'F') return false;
-            if ((dataRead[5] >> 8) != (UInt16)'T') return false;
-            if ((dataRead[6] & 0xff) != (UInt16)'D') return false;
-            if ((dataRead[6] >> 8) != (UInt16)'I') return false;
+            if ((dataRead[5] & 0xff) != 'F') return false;
+            if ((dataRead[5] >> 8) != 'T') return false;
+            if ((dataRead[6] & 0xff) != 'D') return false;
+            if ((dataRead[6] >> 8) != 'I') return false;
             // Word 10 must be 0x2060. DataEEPROM writes (UInt16)EEPROMType here, so both must stay
             // equal for a round trip.
-            if ((dataRead[10]) != (UInt16)0x2060) return false;
+            if ((dataRead[10]) != 0x2060) return false;
             // VID and PID are kept as four-digit upper-case hex strings, the form DataEEPROM
             // parses back with NumberStyles.HexNumber.
             USB_Device_Descriptor.idVendor = dataRead[1].ToString("X4");
@@ -2028,7 +2028,7 @@ namespace FenvaNix
             UInt16[] RawData = new UInt16[EEPROMSize];
             // The low byte 'E' plus a high byte 0x31 or 0x32 is what ParseEEPROM matches to choose
             // 8- or 16-bit addressing.
-            UInt16 config_byte0 = (UInt16)('E');
+            UInt16 config_byte0 = 'E';
             
             // Only the exact "16" entry selects 16-bit. Any other width text encodes as 8-bit.
             if (Hardware_Specific.EEPROM_Address_bits == EEPROM_WIDTH[2])
@@ -2052,8 +2052,8 @@ namespace FenvaNix
             SetUSBConfig(ref RawData[4]);
             // The "CALVOLOR" signature, low byte first, which ParseEEPROM requires before it accepts
             // an image.
-            RawData[5] = (UInt16)('F' | ('T' << 8));
-            RawData[6] = (UInt16)('D' | ('I' << 8));
+            RawData[5] = 'F' | ('T' << 8);
+            RawData[6] = 'D' | ('I' << 8);
             // Strings start at word 22 because words 0-21 are configuration. Each call advances
             // stringOffset past the string it writes.
             int stringOffset = 22;
