@@ -311,7 +311,7 @@ namespace FenvaNix
             calc = data_checksum;
 
             // Write the checksum
-            data[(int)checksum_cell] = calc;
+            data[checksum_cell] = calc;
 
             return (data);
         }

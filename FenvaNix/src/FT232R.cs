@@ -970,12 +970,12 @@ namespace FenvaNix
             Hardware_Specific.IO_Controls.C2 = SearchIndexCBUS(valueCBus);
 
             // There is no left shift here, because C3 is the top nibble, bits 12 to 15.
-            valueCBus = (UInt16)(dataRead[10]);
+            valueCBus = dataRead[10];
             valueCBus >>= 12;
             Hardware_Specific.IO_Controls.C3 = SearchIndexCBUS(valueCBus);
             // C4 takes the whole of word 11 without masking. Any value with no table entry,
             // including one above 12, decodes to TXDEN.
-            valueCBus = (UInt16)(dataRead[11]);
+            valueCBus = dataRead[11];
             Hardware_Specific.IO_Controls.C4 = SearchIndexCBUS(valueCBus);
 
             USB_Device_Descriptor.VID_PID = (int)VIDPID.OTHER;
@@ -1178,8 +1178,8 @@ namespace FenvaNix
             catch
             {
                 SafeMessageBox.Show("The CBUS settings are incorrect, programming default values.", "Invalid Input", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                valueCBus0 = (UInt16)0;
-                valueCBus1 = (UInt16)0;
+                valueCBus0 = 0;
+                valueCBus1 = 0;
             }
 
             // Strings start at word 12, where ParseEEPROM starts reading, and follow the same

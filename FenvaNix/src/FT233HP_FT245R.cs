@@ -410,7 +410,7 @@ namespace FenvaNix
             EEPROMSize = 0x80;
             // The checksum location is the last word. A 0x80-byte memory holds 64 words, so the
             // checksum is at index 63.
-            ChecksumLocation = (uint)((EEPROMSize / 2) - 1);
+            ChecksumLocation = (EEPROMSize / 2) - 1;
         }
 
         public FT245R(FTDevice ft)
@@ -423,7 +423,7 @@ namespace FenvaNix
 
             XML_Parse = new VerifyXML(ParseFT245R);
             EEPROMSize = 0x80;
-            ChecksumLocation = (uint)((EEPROMSize / 2) - 1);
+            ChecksumLocation = (EEPROMSize / 2) - 1;
         }
 
         public FT245R(CALVOLOR d2xx, uint locID)
@@ -433,7 +433,7 @@ namespace FenvaNix
             LocationID = locID;
             XML_Parse = new VerifyXML(ParseFT245R);
             EEPROMSize = 0x80;
-            ChecksumLocation = (uint)((EEPROMSize / 2) - 1);
+            ChecksumLocation = (EEPROMSize / 2) - 1;
             EEPROMType = EEPROM.TYPE_R_CHIP;
 
             // The location ID is stored before opening, so OpenDevice can locate the chip.
@@ -724,7 +724,7 @@ namespace FenvaNix
         public override byte ProgramDevice(CALVOLOR d2xx)
         {
             ushort[] eepromBuf = new ushort[EEPROMSize];
-            byte latency = (byte)0;
+            byte latency = 0;
             bool eeprom = false;
 
             eepromBuf = DataEEPROM(true);
@@ -735,7 +735,7 @@ namespace FenvaNix
                 d2xx.GetLatency(ref latency);
                 // Latency is set to 119 during the write and then put back to the value read
                 // beforehand. If ProgramEEPROM throws, the restore is skipped.
-                d2xx.SetLatency((byte)119);
+                d2xx.SetLatency(119);
                 eeprom = ProgramEEPROM(d2xx, eepromBuf, EEPROMSize);
                 d2xx.SetLatency(latency);
                 if (!eeprom)

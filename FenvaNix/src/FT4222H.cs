@@ -1696,7 +1696,7 @@ namespace FenvaNix
             data2 |= (byte)(DRIVE_STRENGTH.IndexOf(Hardware_Specific.QSPI.SlaveSelect_Drive) << BIT_SS_DRIVE);
             buf[5] = (ushort)(data2 << 8);
             if (USB_String_Descriptors.SerialNumber_Enabled)
-                buf[5] |= (ushort)BIT_SPI_SLAVE;
+                buf[5] |= BIT_SPI_SLAVE;
                         
             buf[6] = (ushort)DRIVE_STRENGTH.IndexOf(Hardware_Specific.GPIO.GPIO0_Drive);
             buf[6] |= (ushort)(DRIVE_STRENGTH.IndexOf(Hardware_Specific.GPIO.GPIO1_Drive) << BIT_GPIO_1_DRIVE);

@@ -708,12 +708,12 @@ namespace FenvaNix
                 O_S = GetStringPointer(dataRead[0x09]);
             }
             //get the child USB string Descriptor entries;
-            USB_String_Descriptors.Manufacturer = (string)GetStringDescriptor(O_M, dataRead, ref O_Next);
-            USB_String_Descriptors.Product_Description = (string)GetStringDescriptor(O_P, dataRead, ref O_Next);
-            USB_String_Descriptors.SerialNumber = (string)GetStringDescriptor(O_S, dataRead, ref O_Next);
+            USB_String_Descriptors.Manufacturer = GetStringDescriptor(O_M, dataRead, ref O_Next);
+            USB_String_Descriptors.Product_Description = GetStringDescriptor(O_P, dataRead, ref O_Next);
+            USB_String_Descriptors.SerialNumber = GetStringDescriptor(O_S, dataRead, ref O_Next);
             // The serial prefix is derived after the serial number has been read, so this call
             // must stay after it.
-            USB_String_Descriptors.SerialNumberPrefix = (string)GetSerialNumberPrefix();
+            USB_String_Descriptors.SerialNumberPrefix = GetSerialNumberPrefix();
 
             return true;
         }

@@ -28,7 +28,7 @@ namespace FenvaNix
         /// Written into word 3 on every DataEEPROM call, replacing whatever value the base class
         /// produced.
         /// </summary>
-        private const UInt16 DEVICE_BCD = (int)0x3600;  // Default device BCD
+        private const UInt16 DEVICE_BCD = 0x3600;  // Default device BCD
 
         /// <summary>
         /// FT4232HA device specific parameters

@@ -29,7 +29,7 @@ namespace FenvaNix
         /// <summary>
         /// Written into word 3 on every DataEEPROM call, before the checksum is computed.
         /// </summary>
-        private const UInt16 DEVICE_BCD = (int)0x3100;  // Default device BCD
+        private const UInt16 DEVICE_BCD = 0x3100;  // Default device BCD
 
         /// <summary>
         /// FT4232HP device specific paramters

@@ -2495,7 +2495,7 @@ namespace FenvaNix
                 interProperty = (classInfo.GetType()).GetProperty(fieldInfo[index]);
                 if (interProperty == null)
                     return;
-                classInfo = (Object)interProperty.GetValue(classInfo, null);
+                classInfo = interProperty.GetValue(classInfo, null);
             }
 
             // The leaf is looked up on the declared type of the last intermediate property, not on

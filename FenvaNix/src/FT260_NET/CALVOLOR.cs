@@ -677,7 +677,7 @@ namespace FT260_NET
                 {
                     // Sixteen 16-bit words of -1 fill all 32 bytes with 0xFF, the pattern written
                     // over each block.
-                    Marshal.WriteInt16(buffer, i * 2, (Int16)(-1));
+                    Marshal.WriteInt16(buffer, i * 2, -1);
                 }
                 if (ftHandle != IntPtr.Zero)
                 {
