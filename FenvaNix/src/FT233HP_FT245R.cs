@@ -260,12 +260,10 @@ namespace FenvaNix
 
         public override byte ProgramDevice(CALVOLOR d2xx)
         {
-            // This array is replaced by the result of DataEEPROM. Return 5 means the write failed
-            // and 0 means it succeeded.
-            ushort[] eepromBuf = new ushort[EEPROMSize];
+            // Return 5 means the write failed and 0 means it succeeded.
+            ushort[] eepromBuf = DataEEPROM(true);
             bool eeprom;
 
-            eepromBuf = DataEEPROM(true);
             eeprom = ProgramEEPROM(d2xx, eepromBuf, EEPROMSize);
             if (!eeprom)
             {
@@ -723,11 +721,10 @@ namespace FenvaNix
 
         public override byte ProgramDevice(CALVOLOR d2xx)
         {
-            ushort[] eepromBuf = new ushort[EEPROMSize];
+            ushort[] eepromBuf = DataEEPROM(true);
             byte latency = 0;
             bool eeprom = false;
 
-            eepromBuf = DataEEPROM(true);
             // Programming happens only when both the vendor and product codes are nonzero.
             // Otherwise the method returns 7 without writing anything.
             if ((eepromBuf[0x01] != 0) && (eepromBuf[0x02] != 0))
