@@ -638,8 +638,8 @@ namespace FenvaNix
         {
             ushort[] writeData = DataEEPROM(true);
             bool pass = ProgramEEPROM(d2xx, writeData, EEPROMSize);
-            if (pass) return 0;
-            return 5;
+            if (pass) return FTDIreprogrammer.PROGRAM_SUCCESS;
+            return FTDIreprogrammer.EE_PROG_FAILED;
         }
     }
 }

@@ -1298,10 +1298,10 @@ namespace FenvaNix
             Boolean status = ProgramEEPROM(d2xx,eeprom, EEPROMSize);
             if (status)
             {
-                return 0;
+                return FTDIreprogrammer.PROGRAM_SUCCESS;
             }
 
-            return 5;
+            return FTDIreprogrammer.EE_PROG_FAILED;
         }
         /// <summary>
         /// This is the serialisable settings tree. Element names here are the node names

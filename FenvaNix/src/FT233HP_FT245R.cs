@@ -267,9 +267,9 @@ namespace FenvaNix
             eeprom = ProgramEEPROM(d2xx, eepromBuf, EEPROMSize);
             if (!eeprom)
             {
-                return 5;
+                return FTDIreprogrammer.EE_PROG_FAILED;
             }
-            return 0;
+            return FTDIreprogrammer.PROGRAM_SUCCESS;
         }
     }
 
@@ -737,9 +737,9 @@ namespace FenvaNix
                 d2xx.SetLatency(latency);
                 if (!eeprom)
                 {
-                    return 5;
+                    return FTDIreprogrammer.EE_PROG_FAILED;
                 }
-                return 0;
+                return FTDIreprogrammer.PROGRAM_SUCCESS;
             }
             return 7;
         }

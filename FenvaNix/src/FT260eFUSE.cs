@@ -1492,7 +1492,7 @@ namespace FenvaNix
                 return ((byte)enableStatus);
             if (ftStatus != FTD2XX_NET.CALVOLOR.FT_STATUS.FT_OK)
                 return ((byte)ftStatus);
-            return (0);
+            return FTDIreprogrammer.PROGRAM_SUCCESS;
         }
     };
 

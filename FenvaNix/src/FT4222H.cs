@@ -1797,7 +1797,7 @@ namespace FenvaNix
             // Checked first so a chip that was already written is never given a second write.
             if (IsProgrammed(d2xx))
             {
-                return 5;
+                return FTDIreprogrammer.EE_PROG_FAILED;
             }
             else if (FT4222Prog == null)
             {
@@ -1850,11 +1850,11 @@ namespace FenvaNix
 
             if (status2 == true)
             {
-                return 0;
+                return FTDIreprogrammer.PROGRAM_SUCCESS;
             }
             else
             {
-                return 5;
+                return FTDIreprogrammer.EE_PROG_FAILED;
             }
         }
         #endregion EEPROM

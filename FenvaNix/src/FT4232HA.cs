@@ -258,8 +258,8 @@ namespace FenvaNix
             UInt16[] dataWrite = DataEEPROM(true);
             // Returns 0 on success and 5 on any programming failure.
             bool pass = ProgramEEPROM(d2xx, dataWrite, EEPROMSize);
-            if (pass) return 0;
-            return 5;
+            if (pass) return FTDIreprogrammer.PROGRAM_SUCCESS;
+            return FTDIreprogrammer.EE_PROG_FAILED;
         }
     }
 }

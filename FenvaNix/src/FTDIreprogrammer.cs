@@ -877,7 +877,7 @@ namespace FenvaNix
 
                 result = pDev.ProgramDevice(ft);
 
-                if (result == 0)
+                if (result == PROGRAM_SUCCESS)
                 {
                     Application.DoEvents();
                     lblStatusStrip.Text = "Programming Successful.";

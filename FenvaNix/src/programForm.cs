@@ -133,7 +133,7 @@ namespace FenvaNix
 
                 result = this.pDev.ProgramDevice(ft);
 
-                if (result == 0)
+                if (result == FTDIreprogrammer.PROGRAM_SUCCESS)
                 {
                     text = "Programming Successful.";
                     this.pDev.ReadandParseDevice(ft, null);
