@@ -163,7 +163,7 @@ namespace FenvaNix.Tests
             NewTemplate("FT232R").USB_String_Descriptors.Manufacturer = "Acme";
             TestSupport.UseDevices("FT232R | 1011 | SR11 | Chip R | 128");
             Call("scanButton_Click", null, EventArgs.Empty);
-            ToolStripSplitButton apply = (ToolStripSplitButton)typeof(FTDIreprogrammer).GetField("applyToolStripButton", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+            ToolStripSplitButton apply = (ToolStripSplitButton)StartTests.Field(form, "applyToolStripButton");
 
             form.tv_DeviceTree.SelectedNode = form.tv_DeviceTree.Nodes[1];
             Assert.True(apply.Enabled);
