@@ -992,10 +992,10 @@ namespace FenvaNix
                 GetUSBConfig(dataRead[0x04]);
                 GetDeviceControl(dataRead[0x05]);
 
-                // Bits 4-5 of word 0x06 hold the AD-group drive index into DRIVE_STRENGTH. For
-                // example, 0x0025 gives (0x25>>4)&3 = 2, which is "12mA" for AD, and 0x25&3 = 1,
-                // which is "8mA" for AC. The mask keeps the index within 0-3.
-                int drive = (dataRead[0x06] >> 4) & 0x03;
+                // Bits 0-1 of word 0x06 (A_DRIVE_CURRENT) hold the AD-group drive index into
+                // DRIVE_STRENGTH. For example, 0x0025 gives 0x25&3 = 1, which is "8mA" for AD, and
+                // (0x25>>4)&3 = 2, which is "12mA" for AC. The mask keeps the index within 0-3.
+                int drive = dataRead[0x06] & A_DRIVE_CURRENT;
                 if ( drive < 4)
                 {
                     Hardware_Specific.IO_Pins.Group_AD.Drive = DRIVE_STRENGTH[drive];
@@ -1023,9 +1023,9 @@ namespace FenvaNix
                     Hardware_Specific.IO_Pins.Group_AD.Schmitt = false;
                 }
 
-                // Bits 0-1 of word 0x06 hold the AC-group drive index. Bits 6 and 7 hold its slew
-                // and Schmitt flags.
-                drive = dataRead[0x06] & 0x03;
+                // Bits 4-5 of word 0x06 (C_DRIVE_CURRENT) hold the AC-group drive index. Bits 6
+                // and 7 hold its slew and Schmitt flags.
+                drive = (dataRead[0x06] & C_DRIVE_CURRENT) >> 4;
                 if (drive < 4)
                 {
                     Hardware_Specific.IO_Pins.Group_AC.Drive = DRIVE_STRENGTH[drive];
@@ -1171,9 +1171,9 @@ namespace FenvaNix
             {
                 drive = 0;
             }
-            // Example: AD "12mA" with slow slew, plus AC "8mA", gives 0x20 | 0x04 | 0x01 = 0x0025
+            // Example: AD "8mA" with slow slew, plus AC "12mA", gives 0x01 | 0x04 | 0x20 = 0x0025
             // in word 0x06.
-            dataRead[0x06] |= (ushort)(drive << 4);
+            dataRead[0x06] |= (ushort)drive;
             if (Hardware_Specific.IO_Pins.Group_AD.SlowSlew == true)
             {
                 dataRead[0x06] |= A_FAST_SLEW;
@@ -1188,7 +1188,7 @@ namespace FenvaNix
             {
                 drive = 0;
             }
-            dataRead[0x06] |= (ushort)drive;
+            dataRead[0x06] |= (ushort)(drive << 4);
             if (Hardware_Specific.IO_Pins.Group_AC.SlowSlew == true)
             {
                 dataRead[0x06] |= C_FAST_SLEW;

@@ -89,6 +89,23 @@ namespace FenvaNix.Tests
             Assert.Equal(0, read.DataEEPROM(false)[6] & 0x1003);
         }
 
+        /// <summary>
+        /// The FT232H's AD-group drive sits in word 6's low bits (A_DRIVE_CURRENT), the AC group's in bits 4-5.
+        /// </summary>
+        [Fact]
+        public void FT232H_GroupDrivesKeepTheirOwnBits()
+        {
+            FT232H chip = new FT232H();
+            chip.Hardware_Specific.IO_Pins.Group_AD.Drive = "16mA";
+            ushort[] data = chip.DataEEPROM(false);
+            Assert.Equal(0x0003, data[6] & 0x0033);
+
+            FT232H read = new FT232H();
+            read.ParseEEPROM(data);
+            Assert.Equal("16mA", read.Hardware_Specific.IO_Pins.Group_AD.Drive);
+            Assert.Equal("4mA", read.Hardware_Specific.IO_Pins.Group_AC.Drive);
+        }
+
         [Fact]
         public void NewFTDevice_SizesTheMemoryFromTheSizeCode()
         {
