@@ -126,6 +126,17 @@ namespace FenvaNix
         /// <param name="dataRead"></param>
         public override bool ParseEEPROM(ushort[] dataRead) {
 
+            // On blank memory the defaults are loaded, then size, checksum location and memory
+            // type are set again to the fixed 64-word values.
+            if (EEPROMBlank)
+            {
+                DefaultDevice();
+                EEPROMSize = 0x40;
+                ChecksumLocation = EEPROMSize - 1;
+                EEPROMType = EEPROM.TYPE_46;
+                return true;
+            }
+
             // VidPID
             USB_Device_Descriptor.idVendor =  dataRead[1].ToString("X4");
             // IDs are stored as four-digit uppercase hex text. The comparisons below depend on

@@ -53,10 +53,12 @@ namespace FenvaNix.Tests
         [Fact]
         public void ScanListsEveryChipUnderItsTypeWithItsWords()
         {
-            using (FTDIreprogrammer form = ScanWith("FT232R | 1001 | SR1 | Chip R | 128", "FT2232H | 2001 | SH1 | Chip H | 128"))
+            using (FTDIreprogrammer form = ScanWith("FT232R | 1001 | SR1 | Chip R | 128", "FT2232H | 2001 | SH1 | Chip H | 128", "FT232AM | 1012 | SA12 | Chip A | 64"))
             {
-                Assert.Equal(new[] { "FT232R", "FT2232H" }, form.deviceList.Select(d => d.Chip_Details.Type));
-                Assert.Equal(2, form.tv_DeviceTree.Nodes.Count);
+                Assert.Equal(new[] { "FT232R", "FT2232H", "FT232/245AM" }, form.deviceList.Select(d => d.Chip_Details.Type));
+                Assert.Equal(3, form.tv_DeviceTree.Nodes.Count);
+                // The erased AM chip shows the default settings, not its all-ones words.
+                Assert.Equal("0403", form.deviceList[2].USB_Device_Descriptor.idVendor);
                 Assert.All(form.deviceList, d => Assert.True(d.DeviceData.Length >= d.EEPROMSize && d.EEPROMSize > 0));
                 Assert.Contains("0008: ", form.rtb_Device_Output.Text);
             }
