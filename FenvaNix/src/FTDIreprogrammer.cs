@@ -1454,8 +1454,8 @@ namespace FenvaNix
 
         /// <summary>
         /// Returns true to cancel closing. Each edited template asks in turn: Cancel stops at once
-        /// and keeps the form open, and Yes runs saveTemplate_Click. An exception lets the form
-        /// close.
+        /// and keeps the form open, and Yes selects that template and runs saveTemplate_Click,
+        /// which saves the selected entry. An exception lets the form close.
         /// </summary>
         private bool OnClose()
         {
@@ -1476,7 +1476,10 @@ namespace FenvaNix
                         else
                         {
                             if (button == DialogResult.Yes)
+                            {
+                                tv_DeviceTree.SelectedNode = tv_DeviceTree.Nodes[deviceIndex];
                                 saveTemplate_Click(null, null);
+                            }
                         }
                     }
                 }
@@ -2386,6 +2389,9 @@ namespace FenvaNix
 
                         SafeMessageBox.Show("There was an internal error and it was not possible to change the device type.",
                             "Operation Failed", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        // The entry goes with its root node, so deviceList stays aligned with the tree.
+                        deviceList.Remove(ft);
+                        return;
                     }
                     // Whatever the entry was before, after a type change it is treated as a
                     // template and keeps its previous title.

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
@@ -120,6 +121,23 @@ namespace FenvaNix.Tests
                 form.panelChooser(form.FindNameInTreeView(form.tv_DeviceTree.Nodes[0], "Hardware Specific"));
                 Assert.True(chip.Item2.Visible, chip.Item1);
             }
+        }
+
+        /// <summary>A type change whose XML cannot be built drops that entry with its node and leaves the other.</summary>
+        [Fact]
+        public void FailedTypeChangeDropsOnlyThatEntry()
+        {
+            Call("newTemplate_Click", null, EventArgs.Empty);
+            FTDevice kept = form.deviceList[0];
+            Call("newTemplate_Click", null, EventArgs.Empty);
+            form.deviceList[1].USB_String_Descriptors.Manufacturer = "\uD800";     // no XML can hold a lone surrogate
+            form.tv_DeviceTree.SelectedNode = form.tv_DeviceTree.Nodes[1];
+            form.cb_Chip_Type.SelectedItem = "FT232R";
+            form.cbType_DeviceChanged(form.cb_Chip_Type, EventArgs.Empty);
+
+            Assert.Contains("it was not possible to change the device type", messages.ToString());
+            Assert.Same(kept, Assert.Single(form.deviceList));
+            Assert.Equal(kept.DeviceTitle, Assert.Single(form.tv_DeviceTree.Nodes.Cast<TreeNode>()).Text);
         }
 
         [Fact]
