@@ -25,10 +25,13 @@ namespace FenvaNix.Tests
         }
 
         /// <summary>
-        /// Creates the main window the way Main does, shows it and lets its Load run.
+        /// Creates the main window the way Main does, shows it and lets its Load run. The windows of earlier tests are
+        /// finalized first, while no window draws (see test.runsettings).
         /// </summary>
         public static FTDIreprogrammer ShowMainWindow()
         {
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
             FTDIreprogrammer form = new FTDIreprogrammer(false);
             form.Show();
             Application.DoEvents();
